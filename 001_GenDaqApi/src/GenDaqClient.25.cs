@@ -1,0 +1,8 @@
+using System;
+
+namespace GenDaq.Api
+{
+	internal partial class GenDaqClient : IDisposable
+	{
+	}
+}
