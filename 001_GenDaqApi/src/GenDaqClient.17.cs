@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using GenDaq.Api.Enums;
 using GenDaq.Api.Models;
-using GenDaq.Api.Responses;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Net.Sockets;
-using GenDaq.Api.Exceptions;
 using GenDaq.Api.Enums;
 using GenDaq.Api.Models;
 using Newtonsoft.Json;

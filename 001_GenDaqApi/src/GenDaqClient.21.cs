@@ -23,9 +23,9 @@ namespace GenDaq.Api
         {
             // Aufbau der anzulegende Request
             ClientMessage request = new ClientMessage(
-                protocolVersion: "2.0",
-                functionCall: "GetFieldBusDataNameAndUnit",
-                requestId: ++m_iConnectionId);
+                jsonrpc: "2.0",
+                method: "GetFieldBusDataNameAndUnit",
+                id: ++m_iConnectionId);
 
             // ObjectIndex carries the formula index the server should describe.
             request.MessageParams = new ClientMessageParams()
@@ -80,7 +80,7 @@ namespace GenDaq.Api
             FieldBusData snapshot;
 
             // Schnappschuss lesen
-            if (callType == GhsFunctionCallType.Synchronous)
+            if (callType == GhsFunctionCallType.Blocking)
             {
                 // Synchroner Aufruf
                 snapshot = m_FieldBusBuffer.Read();

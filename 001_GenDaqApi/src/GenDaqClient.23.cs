@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using GenDaq.Api.Enums;
 using GenDaq.Api.FieldBus;
-using GenDaq.Api.Interfaces;
 using GenDaq.Api.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

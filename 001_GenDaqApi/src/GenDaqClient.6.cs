@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using GenDaq.Api.Enums;
-using GenDaq.Api.LowLevelCommunicaiton;
 using GenDaq.Api.Models;
 using Newtonsoft.Json.Linq;
 

@@ -7,7 +7,7 @@ using System.Net.Sockets;
 
 namespace GenDaq.Api
 {
-    partial class GenDaqClient : IDisposable
+    partial class GenDaqClient : IDisposable, IGenDaqClient
     {
         #region Constants and types definition
         private const int CLIENT_API_VERSION = 8;

@@ -3,8 +3,6 @@ using GenDaq.Api.Enums;
 using GenDaq.Api.Models;
 using GenDaq.Api;
 using Newtonsoft.Json.Linq;
-using static GenDaq.Api.Utils.Helpers;
-using GenDaq.Api.StCsClient;
 
 namespace GenDaq.Api
 {
