@@ -37,6 +37,7 @@ namespace GenDaq.Api
                 // granted one.
                 updateRate = jsonObj.result.UpdateRate;
                 formulaCount = jsonObj.result.DataCount;
+                m_nFieldBusFormulaCount = formulaCount;
                 ushort fieldBusPort = jsonObj.result.FieldBusPort;
                 int bufferDepth = jsonObj.result.BufferDepth;
                 // A transport-level Ok is refined by the server's own return value, which becomes
