@@ -14,6 +14,7 @@ namespace GenDaqApiDotNet
     using System.Threading;
     using System.Collections.Generic;
     using GenDaq.Api;
+    using Enums = GenDaq.Api.Enums;
     using System.IO;
 
     public class FieldbusUserControl : BaseTabUserControl
@@ -112,6 +113,8 @@ namespace GenDaqApiDotNet
                 // m_bStreaming.
                 m_ReadingSocketThread.Join(100);
                 m_ReadingRingBufferThread.Join(100);
+                // The panel goes back to Idle, so Start works again after the next connect.
+                fieldbusControl1.Status = FieldbusControl.FieldbusStatus.Idle;
             }
         }
 
@@ -130,8 +133,13 @@ namespace GenDaqApiDotNet
                 }
                 catch (Exception ex)
                 {
-                    string msg = "Problem receiving field bus data: " + ex.Message;
-                    ShowMessage(msg, "Problem receiving field bus data");
+                    // Once streaming was stopped (a disconnect closes the stream under this
+                    // thread), the error is expected and not shown.
+                    if (m_bStreaming)
+                    {
+                        string msg = "Problem receiving field bus data: " + ex.Message;
+                        ShowMessage(msg, "Problem receiving field bus data");
+                    }
                 }
             }
         }
@@ -176,7 +184,7 @@ namespace GenDaqApiDotNet
                     bool overrun;
                     // A non-null values array is a new snapshot; null means nothing is buffered
                     // yet, and the thread sleeps.
-                    ParentMainForm.GenDaqConnection.ReadNextSnapshot(Enums.GhsFunctionCallType.GHS_FUNCTION_DEFAULT, out dTimestamp, out values, out overrun);
+                    ParentMainForm.GenDaqConnection.ReadNextSnapshot(Enums.GhsFunctionCallType.NonBlocking, out dTimestamp, out values, out overrun);
 
                     if(values != null)
                     {
@@ -205,8 +213,13 @@ namespace GenDaqApiDotNet
                 }
                 catch (Exception ex)
                 {
-                    string msg = "Problem reading from the ring buffer: " + ex.Message;
-                    ShowMessage(msg, "Problem reading from the ring buffer");
+                    // Once streaming was stopped (a disconnect closes the stream under this
+                    // thread), the error is expected and not shown.
+                    if (m_bStreaming)
+                    {
+                        string msg = "Problem reading from the ring buffer: " + ex.Message;
+                        ShowMessage(msg, "Problem reading from the ring buffer");
+                    }
                 }
             }
         }
@@ -365,7 +378,7 @@ namespace GenDaqApiDotNet
             {
                 // If a session is already running on the device, it is stopped here and Status
                 // returns to Idle. The user must press Start again.
-                if (ex.ReturnValue == Enums.GhsReturnValue.GDAQ_API_RET_STREAMING_ALREADY_RUNNING)
+                if (ex.ReturnValue == Enums.GhsReturnValue.GHSReturnValue_FieldBusError_FieldBusEnabled)
                 {
                     string msg = "Streaming already active\n (" + ex.Message + ")\nStopping previous session";
                     MessageBox.Show(this, msg, "Problem Starting Streaming");

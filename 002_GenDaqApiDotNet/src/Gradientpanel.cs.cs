@@ -196,4 +196,17 @@ namespace GenDaqApiDotNet
         #endregion
     }
 
+    /// <summary>
+    /// Gradient styles of Gradientpanel. Eliptical draws the elliptical path gradient; every
+    /// other style is a linear gradient, and Vertical is the one PaintGradient falls back to.
+    /// </summary>
+    public enum eGradientPanelStyle
+    {
+        Horizontal,
+        Vertical,
+        ForwardDiagonal,
+        BackwardDiagonal,
+        Eliptical
+    }
+
 }

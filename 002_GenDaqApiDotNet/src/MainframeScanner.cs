@@ -28,9 +28,10 @@ namespace GenDaqApiDotNet
         /// <summary>
         /// Returns false only when the broadcast send fails, with the exception text in errorMsg
         /// and an empty list; otherwise it returns true, even if nobody answered. timeOut is in
-        /// milliseconds and limits the quiet gap between replies, not the whole scan.
+        /// milliseconds and limits the quiet gap between replies, not the whole scan. address is
+        /// where the query goes: the broadcast address unless the program's setting names another.
         /// </summary>
-        public static bool Scan(out List<Mainframe> Mainframes, out string errorMsg, int timeOut = 500)
+        public static bool Scan(out List<Mainframe> Mainframes, out string errorMsg, int timeOut = 500, string address = "255.255.255.255")
         {
             errorMsg = String.Empty;
             Mainframes = new List<Mainframe>();
@@ -53,7 +54,7 @@ namespace GenDaqApiDotNet
                 array[17] = 16;
                 try
                 {
-                    cBroadcastSendSocket.Send(array, array.Length, "255.255.255.255", 8004);
+                    cBroadcastSendSocket.Send(array, array.Length, address, 8004);
                 }
                 catch (Exception ex)
                 {

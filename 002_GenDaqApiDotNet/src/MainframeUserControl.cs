@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Threading;
 using GenDaq.Api;
 using GenDaq.Api.Enums;
+using static GenDaqApiDotNet.UserControls.GetSetCommand;
 
 namespace GenDaqApiDotNet
 {
@@ -31,7 +32,7 @@ namespace GenDaqApiDotNet
         void InitUserModeComboBox()
         {
             cbxUserMode.DataSource = Enum.GetValues(typeof(GenDaq.Api.Enums.GhsUserMode));
-            cbxUserMode.SelectedItem = GhsUserMode.RemoteHeadless;
+            cbxUserMode.SelectedItem = GhsUserMode.Sweeps;
         }
 
         private void btnGetMainframeSttings_Click( object sender, EventArgs e )

@@ -4,6 +4,7 @@ using System.Threading;
 using GenDaq.Api;
 using GenDaq.Api.Enums;
 using GenDaqApiDotNet.Properties;
+using static GenDaqApiDotNet.UserControls.GetSetCommand;
 
 namespace GenDaqApiDotNet
 {
@@ -72,13 +73,13 @@ namespace GenDaqApiDotNet
 			cbxSweepMode.DataSource = Enum.GetValues(typeof(GhsSweepRecordingMode));
 			// SelectedItem must be the boxed enum value, matching the items in the array bound as
 			// DataSource. The read-back in GetTimebaseSettings assigns it the same way.
-			cbxSweepMode.SelectedItem = GhsSweepRecordingMode.Auto;
+			cbxSweepMode.SelectedItem = GhsSweepRecordingMode.Normal;
 		}
 
 		private void InitContinuousModeComboBox()
 		{
 			cbxContinuousMode.DataSource = Enum.GetValues(typeof(GhsContinuousRecordingMode));
-			cbxContinuousMode.SelectedItem = GhsContinuousRecordingMode.Auto;
+			cbxContinuousMode.SelectedItem = GhsContinuousRecordingMode.Standard;
 		}
 
 		private void btnSetTimebaseSettings_Click(object sender, EventArgs e)
@@ -132,13 +133,13 @@ namespace GenDaqApiDotNet
 			// succeeded. A failure in one setting does not stop the ones after it.
 			ParentMainForm.commandStatus = CommandStatus.Processing;
 
-			int recorderSlotIndex = this.cbxRecorderSlot.SelectedIndex;
-			// Index 0..7 maps to 'A'..'H', e.g. index 2 gives 'C'. This relies on the slot list
-			// being in alphabetical order starting at "A"; reordering the designer items would
-			// silently target a different slot.
-			char recorderSlot = Convert.ToChar(recorderSlotIndex + 'A');
+			// The slot is taken from the item text, as when getting: UpdateRecorderSelection leaves
+			// empty slots out, so with B empty index 1 holds 'C'. Without a selection it is 'A'.
+			char recorderSlot = 'A';
+			try { recorderSlot = char.Parse(cbxRecorderSlot.GetItemText(cbxRecorderSlot.SelectedItem)); }
+			catch { }
 
-			GhsSweepRecordingMode mode = GhsSweepRecordingMode.Auto;
+			GhsSweepRecordingMode mode = GhsSweepRecordingMode.Normal;
 			{
 				try
 				{
@@ -152,10 +153,10 @@ namespace GenDaqApiDotNet
 					allOk = false;
 				}
 
-				// The trigger position is only sent when the mode is AutoTrigger. If reading the
-				// combo or setting the mode threw, mode stays Auto and the trigger position is
+				// The trigger position is only sent when the mode is PreTrigger. If reading the
+				// combo or setting the mode threw, mode stays Normal and the trigger position is
 				// skipped.
-				if (mode == GhsSweepRecordingMode.AutoTrigger)
+				if (mode == GhsSweepRecordingMode.PreTrigger)
 				{
 					try
 					{

@@ -32,7 +32,8 @@ namespace StandIn
         internal const string MainframeName = "StandIn";
         private const string c_MainframeType = "DAQ mainframe", c_SerialNumber = "SI-0001", c_Firmware = "1.0.0";
         private const int c_ServerApiVersion = 8, c_ReadWrite = 1, c_Synced = 3, c_UserSection = 1;
-        private const double c_DiskTotal = 500e9, c_DiskAvailable = 320e9;
+        // Disk space in GB, the unit the Mainframe tab of the program shows.
+        private const double c_DiskTotal = 500, c_DiskAvailable = 320;
 
         /// <summary>
         /// Slots A to D: recorder type, sales type and one letter per channel (A analog, E event,

@@ -1,6 +1,7 @@
 using GenDaqApiDotNet.Properties;
 using System;
 using System.Windows.Forms;
+using static GenDaqApiDotNet.UserControls.GetSetCommand;
 
 namespace GenDaqApiDotNet.UserControls
 {
@@ -15,7 +16,7 @@ namespace GenDaqApiDotNet.UserControls
         private void set_btn_Click(object sender, EventArgs e)
         {
             bool success = true;
-            ParentMainForm.commandStatus = GenDaq.Api.Enums.CommandStatus.Processing;
+            ParentMainForm.commandStatus = CommandStatus.Processing;
 
             // The status stays Processing if there is no connection, and also on the input checks
             // below, because these paths return before any final status is set.
@@ -54,18 +55,18 @@ namespace GenDaqApiDotNet.UserControls
 
             if (success)
             {
-                ParentMainForm.commandStatus = GenDaq.Api.Enums.CommandStatus.Successful;
+                ParentMainForm.commandStatus = CommandStatus.Successful;
             }
             else
             {
-                ParentMainForm.commandStatus = GenDaq.Api.Enums.CommandStatus.Error;
+                ParentMainForm.commandStatus = CommandStatus.Error;
             }
         }
 
         private void get_btn_Click(object sender, EventArgs e)
         {
             bool success = true;
-            ParentMainForm.commandStatus = GenDaq.Api.Enums.CommandStatus.Processing;
+            ParentMainForm.commandStatus = CommandStatus.Processing;
 
             if (!ParentMainForm.IsConnected(false)) { return; }
 
@@ -100,11 +101,11 @@ namespace GenDaqApiDotNet.UserControls
 
             if (success)
             {
-                ParentMainForm.commandStatus = GenDaq.Api.Enums.CommandStatus.Successful;
+                ParentMainForm.commandStatus = CommandStatus.Successful;
             }
             else
             {
-                ParentMainForm.commandStatus = GenDaq.Api.Enums.CommandStatus.Error;
+                ParentMainForm.commandStatus = CommandStatus.Error;
             }
 
             string enableState = "Off";

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using GenDaq.Api.Enums;
+using static GenDaqApiDotNet.UserControls.GetSetCommand;
 
 namespace GenDaqApiDotNet.UserControls
 {

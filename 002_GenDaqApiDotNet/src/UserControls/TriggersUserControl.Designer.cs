@@ -158,6 +158,7 @@ namespace GenDaqApiDotNet.UserControls
             this.chkExternalTriggerInputEnable.TabIndex = 23;
             this.chkExternalTriggerInputEnable.Text = "External Trigger Input Enable";
             this.chkExternalTriggerInputEnable.UseVisualStyleBackColor = true;
+            this.chkExternalTriggerInputEnable.CheckedChanged += new System.EventHandler(this.chkExternalTriggerInputEnable_CheckedChanged);
             // 
             // chkUseTriggerArm
             // 
@@ -284,6 +285,7 @@ namespace GenDaqApiDotNet.UserControls
             this.cbxStartDataRecordingMethod.Name = "cbxStartDataRecordingMethod";
             this.cbxStartDataRecordingMethod.Size = new System.Drawing.Size(330, 21);
             this.cbxStartDataRecordingMethod.TabIndex = 1;
+            this.cbxStartDataRecordingMethod.SelectedIndexChanged += new System.EventHandler(this.cbxStartDataRecordingMethod_SelectedIndexChanged);
             // 
             // cbxStopDataRecordingMethod
             // 

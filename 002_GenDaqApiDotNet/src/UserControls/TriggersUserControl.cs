@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using GenDaq.Api;
 using GenDaq.Api.Enums;
+using static GenDaqApiDotNet.UserControls.GetSetCommand;
 
 namespace GenDaqApiDotNet.UserControls
 {
@@ -209,7 +210,7 @@ namespace GenDaqApiDotNet.UserControls
 
             // Starting on acquisition forces the second entry and locks both controls, so the
             // status read from the device is overridden for display.
-            if (startDataRecordingMethod == GhsStartDataRecording.StartOfAcquisition)
+            if (startDataRecordingMethod == GhsStartDataRecording.OnStartOfAcquisition)
             {
                 nupNumOfMainframeSweeps.Enabled = false;
                 cbxNumberOfMainframeSweeps.SelectedIndex = 1;
@@ -282,7 +283,7 @@ namespace GenDaqApiDotNet.UserControls
                 // keeps whatever it showed before.
                 if (chkExternalTriggerInputEnable.Checked)
                 {
-                    GhsDeBounceFilterTime minPulseWidth = GhsDeBounceFilterTime.One_uS;
+                    GhsDeBounceFilterTime minPulseWidth = GhsDeBounceFilterTime.DeBounceFilterTime_1;
                     ParentMainForm.GenDaqConnection.GetExternalTriggerPulseWidth(out minPulseWidth);
                     // The pulse width value is used directly as an index into the five entries
                     // from 0.5µs to 10µs, so a value of 0 selects 0.5µs.
@@ -356,7 +357,7 @@ namespace GenDaqApiDotNet.UserControls
 
             // Start of acquisition fixes the count at 1 with the second sweep entry and locks both
             // controls. Wait for trigger only locks them, and other methods unlock them.
-            if (startRecordingMethod == GhsStartDataRecording.StartOfAcquisition)
+            if (startRecordingMethod == GhsStartDataRecording.OnStartOfAcquisition)
             {
                 nupNumOfMainframeSweeps.Value = 1;
                 nupNumOfMainframeSweeps.Enabled = false;
