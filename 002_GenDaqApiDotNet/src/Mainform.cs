@@ -430,42 +430,34 @@ namespace GenDaqApiDotNet
         private void btnSaveSettingsToDisk_Click(object sender, EventArgs e)
         {
             copyGifContainer1.Mode = CopyGifContainer.CopyGifMode.SaveSettingsFromDisk;
-            if (!IsConnected(true))
-            {
-                return;
-            }
-            using (SaveFileDialog fileDialog = new SaveFileDialog())
-            {
-                if (fileDialog.ShowDialog(this) != DialogResult.OK)
-                {
-                    return;
-                }
-                // The helper returns false instead of throwing, so its result becomes the error.
-                RunCommand("Save settings to disk", connection =>
-                {
-                    if (!GenDaqApiHelper.SaveCurrentSettingsToFile(connection, fileDialog.FileName))
-                        throw new Exception("the settings could not be read or written to '" + fileDialog.FileName + "'");
-                });
-            }
+            RunSettingsFileCommand("Save settings to disk", new SaveFileDialog(), GenDaqApiHelper.SaveCurrentSettingsToFile,
+                "the settings could not be read or written to '{0}'");
         }
 
         private void btnLoadSettingsFromDisk_Click(object sender, EventArgs e)
         {
             copyGifContainer1.Mode = CopyGifContainer.CopyGifMode.LoadSettingsFromDisk;
-            if (!IsConnected(true))
+            RunSettingsFileCommand("Load settings from disk", new OpenFileDialog(), GenDaqApiHelper.LoadSettingsFromFile,
+                "the settings could not be read from '{0}' or set");
+        }
+
+        /// <summary>
+        /// Asks for the settings file while connected, then runs the GenDaqApiHelper call on it.
+        /// The helper returns false instead of throwing, so its result becomes the error.
+        /// </summary>
+        private void RunSettingsFileCommand(string title, FileDialog fileDialog,
+            Func<IGenDaqApiConnection, string, bool> fileCommand, string errorFormat)
+        {
+            using (fileDialog)
             {
-                return;
-            }
-            using (OpenFileDialog fileDialog = new OpenFileDialog())
-            {
-                if (fileDialog.ShowDialog(this) != DialogResult.OK)
+                if (!IsConnected(true) || fileDialog.ShowDialog(this) != DialogResult.OK)
                 {
                     return;
                 }
-                RunCommand("Load settings from disk", connection =>
+                RunCommand(title, connection =>
                 {
-                    if (!GenDaqApiHelper.LoadSettingsFromFile(connection, fileDialog.FileName))
-                        throw new Exception("the settings could not be read from '" + fileDialog.FileName + "' or set");
+                    if (!fileCommand(connection, fileDialog.FileName))
+                        throw new Exception(string.Format(errorFormat, fileDialog.FileName));
                 });
             }
         }
