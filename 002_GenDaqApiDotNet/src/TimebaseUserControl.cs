@@ -330,9 +330,8 @@ namespace GenDaqApiDotNet
 			int recorderSlotIndex = this.cbxRecorderSlot.SelectedIndex;
 			string recorderSlotItem = cbxRecorderSlot.GetItemText(cbxRecorderSlot.SelectedItem);
 			char recorderSlot = 'A';
-			// The slot is taken from the item text here, unlike the index arithmetic used when
-			// setting. If the text does not parse as a single character, the read falls back to
-			// slot 'A'.
+			// The slot is taken from the item text here, as when setting. If the text does not
+			// parse as a single character, the read falls back to slot 'A'.
 			try { recorderSlot = char.Parse(recorderSlotItem); }
 			catch { }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Threading.Tasks;
 using GenDaq.Api;
 using GenDaq.Api.Common;
 using Xunit;
@@ -50,6 +51,22 @@ namespace GenDaq.Api.Tests
 
             Assert.False(buffer.TryRead(out int item));
             Assert.Equal(0, item);
+        }
+
+        [Fact]
+        public void CircularBufferReadOnADrainedBufferWaitsForTheNextWrite()
+        {
+            var buffer = new CircularBuffer<int>(4);
+            buffer.Write(1);
+            buffer.Write(2);
+            Assert.Equal(1, buffer.Read());
+            Assert.True(buffer.TryRead(out int item));
+
+            Task<int> read = Task.Run(() => buffer.Read());
+            Assert.False(read.Wait(200));
+            buffer.Write(3);
+            Assert.True(read.Wait(5000));
+            Assert.Equal(3, read.Result);
         }
     }
 }

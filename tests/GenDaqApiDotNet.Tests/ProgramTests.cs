@@ -375,6 +375,18 @@ namespace GenDaqApiDotNet.Tests
         }
 
         [Fact]
+        public void TriggersTabShowsAMainframeSweepCountAboveOneHundred()
+        {
+            Connect();
+            Connection.SetNumberOfSweeps('B', 150);
+            var tab = Tab<TriggersUserControl>("triggersUserControl1", 5);
+            Click(tab, "btnGetTriggerConfiguration");
+            Assert.Equal(152m, Field<NumericUpDown>(tab, "nupNumOfMainframeSweeps").Value);
+            Assert.True(m_Form.Visible);
+            Assert.Empty(m_Dialogs);
+        }
+
+        [Fact]
         public void SettingsCopyBetweenBootAndActiveAndGoThroughAFile()
         {
             Connect();

@@ -77,12 +77,12 @@ namespace GenDaq.Api.Common
         }
 
         /// <summary>
-        /// Blocks until a Write signals data. The auto-reset event lets only one waiter through per
-        /// Set.
+        /// Blocks while the buffer is empty, until a Write brings data. The auto-reset event lets
+        /// only one waiter through per Set.
         /// </summary>
         public T Read()
         {
-            if (Count == 0)
+            while (Count == 0)
                 _dataAvailable.WaitOne();
 
             var item = _buffer[_readIndex];

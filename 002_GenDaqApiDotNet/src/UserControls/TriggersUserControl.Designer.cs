@@ -135,6 +135,7 @@ namespace GenDaqApiDotNet.UserControls
             // nupNumOfMainframeSweeps
             // 
             this.nupNumOfMainframeSweeps.Location = new System.Drawing.Point(205, 23);
+            this.nupNumOfMainframeSweeps.Maximum = new decimal(new int[] { 2147483647, 0, 0, 0 });
             this.nupNumOfMainframeSweeps.Name = "nupNumOfMainframeSweeps";
             this.nupNumOfMainframeSweeps.Size = new System.Drawing.Size(120, 20);
             this.nupNumOfMainframeSweeps.TabIndex = 26;

@@ -224,8 +224,7 @@ namespace GenDaqApiDotNet.UserControls
             }
 
             // This assignment runs after every branch, so the count read from the device is what
-            // is shown. It is outside any try, and a value outside the control's Minimum to
-            // Maximum range throws.
+            // is shown. The control's Maximum holds any count the device can answer.
             nupNumOfMainframeSweeps.Value = NumOfSweeps;
 
             //Trigger Arm
