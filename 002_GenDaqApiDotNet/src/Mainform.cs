@@ -333,11 +333,11 @@ namespace GenDaqApiDotNet
         /// Runs one command on the connection and shows its result on the command status LED; an
         /// error also shows a message box.
         /// </summary>
-        private bool RunCommand(string title, Action<IGenDaqApiConnection> command)
+        private void RunCommand(string title, Action<IGenDaqApiConnection> command)
         {
             if (!IsConnected(true))
             {
-                return false;
+                return;
             }
             commandStatus = CommandStatus.Processing;
             try
@@ -348,10 +348,9 @@ namespace GenDaqApiDotNet
             {
                 commandStatus = CommandStatus.Error;
                 MessageBox.Show(this, title + " failed: " + ex.Message, title);
-                return false;
+                return;
             }
             commandStatus = CommandStatus.Successful;
-            return true;
         }
 
         /// <summary>
