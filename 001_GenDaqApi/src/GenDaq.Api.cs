@@ -25,7 +25,7 @@ namespace GenDaq.Api
         {
             // Each request takes the next id from the shared counter, so every message sent by
             // this client is numbered uniquely in order.
-            var request = new ClientMessage("2.0", "GetAcquisitionState", ++m_iConnectionId);
+            var request = new ClientMessage("2.0", "GetExtendedAcquisitionState", ++m_iConnectionId);
             var rsp = CreateSendAndReceiveMsg(request);
             var retValue = ParseServerMessage(rsp);
             if (retValue == GhsReturnValue.Ok)

@@ -127,8 +127,12 @@ public class GenDaqApi : IGenDaqApi, IDisposable
             return genTlApiConnection;
         }
 
-        // A failure from a new or a reconnecting connection reaches the caller only as this
-        // exception.
+        // A new connection that failed is not tracked, so it is released here. A failure from a
+        // new or a reconnecting connection reaches the caller only as this exception.
+        if (!bRetValExists)
+        {
+            genTlApiConnection.Dispose();
+        }
         throw new GhsApiException(retStatus);
     }
 
@@ -174,6 +178,10 @@ public class GenDaqApi : IGenDaqApi, IDisposable
             return genTlApiConnection;
         }
 
+        if (!bRetValExists)
+        {
+            genTlApiConnection.Dispose();
+        }
         throw new GhsApiException(retStatus);
     }
     

@@ -30,7 +30,7 @@ namespace GenDaq.Api
 			m_Parent = parent;
 			// The handle is set to a non-invalid value here and only cleared by DoClose. This arms
 			// the first Close or Dispose to disconnect, and makes every later close a no-op.
-			// Connect never sets it again, so Disconnect runs at most once per instance.
+			// Each Connect that returns arms it again, so Disconnect runs once per connect.
 			m_uHandle = InvalidHandle + 1;
 		}
 
@@ -41,7 +41,9 @@ namespace GenDaq.Api
 		/// </summary>
 		public GhsReturnValue Connect()
 		{
-			return this.m_GenDaqClient.Connect(this.m_strIPAddress, out this.m_uVersion);
+			GhsReturnValue status = this.m_GenDaqClient.Connect(this.m_strIPAddress, out this.m_uVersion);
+			m_uHandle = InvalidHandle + 1;
+			return status;
 		}
 
 		/// <summary>
@@ -50,7 +52,9 @@ namespace GenDaq.Api
 		/// </summary>
 		public GhsReturnValue Connect(TimeSpan recvTimeout, TimeSpan sendTimeout)
 		{
-			return this.m_GenDaqClient.Connect(this.m_strIPAddress, out this.m_uVersion, recvTimeout, sendTimeout);
+			GhsReturnValue status = this.m_GenDaqClient.Connect(this.m_strIPAddress, out this.m_uVersion, recvTimeout, sendTimeout);
+			m_uHandle = InvalidHandle + 1;
+			return status;
 		}
 
 		#region Internal Methods
@@ -337,12 +341,12 @@ namespace GenDaq.Api
 		}
 
 		/// <summary>
-		/// Unlike GetConfigurationInformation, mainframeType is an input here, and the name and
+		/// Like GetConfigurationInformation, mainframeType comes from the reply; the name and
 		/// base configuration are returned as well.
 		/// </summary>
-		void IGenDaqApiConnection.GetExtendedConfigurationInformation(GhsConfigurationType configurationType, int configurationId, string mainframeType, out string boards, out string name, out string description, out GhsHWCompatibility hwCompatibility, out string wiringPath, out string schematicPath, out int baseConfiguration)
+		void IGenDaqApiConnection.GetExtendedConfigurationInformation(GhsConfigurationType configurationType, int configurationId, out string mainframeType, out string boards, out string name, out string description, out GhsHWCompatibility hwCompatibility, out string wiringPath, out string schematicPath, out int baseConfiguration)
 		{
-			ThrowIfError(this.m_GenDaqClient.GetExtendedConfigurationInformation(configurationType, configurationId, mainframeType, out boards, out name, out description, out hwCompatibility, out wiringPath, out schematicPath, out baseConfiguration));
+			ThrowIfError(this.m_GenDaqClient.GetExtendedConfigurationInformation(configurationType, configurationId, out mainframeType, out boards, out name, out description, out hwCompatibility, out wiringPath, out schematicPath, out baseConfiguration));
 		}
 
 		/// <summary>
@@ -903,8 +907,8 @@ namespace GenDaq.Api
 		private void DoClose()
 		{
 			// This guard makes Close and Dispose idempotent. Only the first call after
-			// construction reaches Disconnect, and the handle then drops to InvalidHandle for
-			// good.
+			// construction or a Connect reaches Disconnect, and the handle then drops to
+			// InvalidHandle until the next Connect.
 			if (InvalidHandle != m_uHandle)
 			{
 				m_GenDaqClient.Disconnect();

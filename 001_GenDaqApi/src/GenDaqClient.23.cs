@@ -125,7 +125,7 @@ namespace GenDaq.Api
         /// Receive message.
         /// </summary>
         /// <param name="msgSize">Passes the message size (bytes)</param>
-        /// <returns>returns a byte array, or null on an invalid size or a receive timeout.</returns>
+        /// <returns>returns a byte array, or null on an invalid size, a receive timeout or a closed connection.</returns>
         private byte[] ReceiveNetworkStream(int msgSize)
         {
             var netStream = m_TcpClientSocket.GetStream();
@@ -147,6 +147,13 @@ namespace GenDaq.Api
                 try
                 { 
                     var readbytes = netStream.Read(buffer, offset, remainingBytes);
+                    // Zero bytes for a wanted part means the peer closed the connection before the
+                    // whole message came; the partial message is discarded as on a timeout.
+                    if (readbytes == 0 && remainingBytes > 0)
+                    {
+                        offset = msgSize;
+                        fError = true;
+                    }
                     remainingBytes -= readbytes;
                     offset += readbytes;
                 }

@@ -10,7 +10,7 @@ namespace GenDaq.Api
     {
         /// <inheritdoc />
         public GhsReturnValue GetExtendedConfigurationInformation(GhsConfigurationType configurationType,
-                                                          int configurationId, string mainframeType,
+                                                          int configurationId, out string mainframeType,
                                                           out string boards,
                                                           out string name, out string description,
                                                           out GhsHWCompatibility hwCompatibility,

@@ -101,7 +101,8 @@ namespace GenDaq.Api
             lock (m_oLockObject)
             {
                 // A fresh TcpClient replaces any earlier one on every Connect; the previous
-                // instance is not closed here.
+                // instance is closed first.
+                m_TcpClientSocket?.Close();
                 m_TcpClientSocket = new TcpClient()
                 {
                     Client = {

@@ -140,7 +140,7 @@ namespace GenDaq.Api
         void GetExtendedConfigurationInformation(
             GhsConfigurationType configurationType,
             int configurationId,
-            string mainframeType,
+            out string mainframeType,
             out string boards,
             out string name,
             out string description,

@@ -158,8 +158,9 @@ namespace StandIn
                 ["Trigger"] = (p, r) => { m_nTriggerCount++; return Ok; },
                 ["TriggerArm"] = (p, r) => { m_bArmed = true; return Ok; },
                 ["GetTriggerArmState"] = (p, r) => Answer(r, "TriggerArmState", m_bArmed ? 1 : 0),
-                ["GetAcquisitionState"] = (p, r) => Answer(r, "GHSAcquisitionState", m_nState,
-                    "GHSExtendedAcquisitionState", s_ExtendedState[m_nState], "TriggerCount", m_nTriggerCount),
+                ["GetAcquisitionState"] = (p, r) => Answer(r, "GHSAcquisitionState", m_nState),
+                ["GetExtendedAcquisitionState"] = (p, r) => Answer(r, "GHSExtendedAcquisitionState", s_ExtendedState[m_nState],
+                    "TriggerCount", m_nTriggerCount),
                 ["GetAcquisitionTime"] = (p, r) => Answer(r, "AcquisitionTime", AcquisitionTime),
                 ["GetAcquisitionStartTime"] = (p, r) => AnswerTime(r, m_AcquisitionStart),
 

@@ -158,9 +158,9 @@ namespace GenDaq.Api.Tests
             m_Connection.GetConfigurationInformation(User, 1, out string mainframeType, out _, out string description,
                 out GhsHWCompatibility compatibility, out _, out _);
             Assert.Equal(("500 Hz", GhsHWCompatibility.Compatible), (description, compatibility));
-            m_Connection.GetExtendedConfigurationInformation(User, 2, mainframeType, out _, out string name, out _, out _,
+            m_Connection.GetExtendedConfigurationInformation(User, 2, out string extendedMainframeType, out _, out string name, out _, out _,
                 out _, out _, out int baseConfiguration);
-            Assert.Equal(("Fast", 1), (name, baseConfiguration));
+            Assert.Equal((mainframeType, "Fast", 1), (extendedMainframeType, name, baseConfiguration));
             m_Connection.GetCurrentConfigurationId(out int currentId);
             Assert.Equal(2, currentId);
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading.Tasks;
 using GenDaq.Api;
 using GenDaq.Api.Common;
@@ -20,6 +21,36 @@ namespace GenDaq.Api.Tests
             using (IGenDaqApi api = new GenDaqApi())
             {
                 Assert.ThrowsAny<Exception>(() => api.Connect(IPAddress.Parse("127.0.0.2")));
+            }
+        }
+
+        [Fact]
+        public void ConnectToAPeerThatEndsItsReplyEarlyFails()
+        {
+            // A peer on another loopback address sends half a header, then ends its side.
+            IPAddress address = IPAddress.Parse("127.0.0.3");
+            var listener = new TcpListener(address, 8006);
+            listener.Start();
+            try
+            {
+                Task<Socket> peer = Task.Run(() =>
+                {
+                    Socket socket = listener.AcceptSocket();
+                    socket.Send(new byte[4]);
+                    socket.Shutdown(SocketShutdown.Send);
+                    return socket;
+                });
+                using (IGenDaqApi api = new GenDaqApi())
+                {
+                    Task connect = Task.Run(() => api.Connect(address));
+                    Assert.Same(connect, Task.WhenAny(connect, Task.Delay(10000)).Result);
+                    Assert.IsType<GhsApiException>(connect.Exception.InnerException);
+                }
+                peer.Result.Close();
+            }
+            finally
+            {
+                listener.Stop();
             }
         }
 

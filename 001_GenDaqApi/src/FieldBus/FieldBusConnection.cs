@@ -70,8 +70,7 @@ namespace GenDaq.Api.FieldBus
 
 			if (BitConverter.IsLittleEndian)
 			{
-				Array.Reverse(bytes, 0, 4);
-				Array.Reverse(bytes, 4, 4);
+				Array.Reverse(bytes);
 			}
 			
 			return BitConverter.ToDouble(bytes, 0);
