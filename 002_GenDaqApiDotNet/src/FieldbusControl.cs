@@ -152,7 +152,7 @@ public FieldbusControl()
                     // ticking the box with LogDataFile empty disables Start, and choosing a file
                     // enables it again.
                     btnStartStreaming.Enabled = !logDataCheck.Checked || m_sLogDataFile != "" ? true : false;
-                    btnStopStreaming.Enabled = true;
+                    btnStopStreaming.Enabled = false;
                     btnSingleSnapshot.Enabled = true;
                     cbxUpdateRate.Enabled = true;
                     logDataCheck.Enabled = true;

@@ -113,6 +113,8 @@ namespace GenDaqApiDotNet
                 // m_bStreaming.
                 m_ReadingSocketThread.Join(100);
                 m_ReadingRingBufferThread.Join(100);
+                if (m_LogFile != null)
+                    m_LogFile.Dispose();
                 // The panel goes back to Idle, so Start works again after the next connect.
                 fieldbusControl1.Status = FieldbusControl.FieldbusStatus.Idle;
             }
@@ -120,8 +122,6 @@ namespace GenDaqApiDotNet
 
         public void CallBackFunction_ReceiveData()
         {
-            m_bStreaming = true;
-
             // Errors are reported and the loop keeps going; only clearing m_bStreaming ends it.
             // ShowMessage blocks this thread until the message box is closed.
             while (m_bStreaming)
@@ -146,8 +146,6 @@ namespace GenDaqApiDotNet
 
         public void CallBackFunction_ReadRingBuffer()
         {
-            m_bStreaming = true;
-
             // Sleep time in ms when no snapshot is ready, found by integer division and clamped to
             // at least 1. For example, 10 Hz gives 50 ms, 1 Hz gives 500 ms, and 1000 or 2000 Hz
             // give 0, which becomes 1.
@@ -316,15 +314,11 @@ namespace GenDaqApiDotNet
 
         private void FieldbusControl1_OnStartStreamingClick(object sender, EventArgs e)
         {
-            // Logging starts only if the box is ticked and acquisition is active. The file and its
-            // header row are created before the threads start, so the header comes before any data
-            // row.
+            // Logging starts only if the box is ticked and acquisition is active. StartStreaming
+            // creates the file and its header row once the transfer runs and the rows match it,
+            // before the threads start, so the header comes before any data row.
             m_bLogging = fieldbusControl1.LogDataActive && ParentMainForm.AcquisitionActive;
 
-            if (m_bLogging)
-            {
-                CreateLogFile();
-            }
             StartStreaming();
         }
 
@@ -359,11 +353,17 @@ namespace GenDaqApiDotNet
                     LoadFieldBus();
                 }
 
+                if (m_bLogging)
+                {
+                    CreateLogFile();
+                }
+
                 m_FormulaCount = formulaCount;
 
-                // Status is set before the threads start, so the panel disables its controls
-                // first.
+                // Status and the flag are set before the threads start, so the panel disables its
+                // controls first and a stop that comes before a thread runs is not undone by it.
                 fieldbusControl1.Status = FieldbusControl.FieldbusStatus.Streaming;
+                m_bStreaming = true;
 
                 //listen for the responses to our requests                
                 m_ReadingSocketThread = new Thread(new ThreadStart(CallBackFunction_ReceiveData));
@@ -456,9 +456,6 @@ namespace GenDaqApiDotNet
             {
                 if (fieldbusControl1.Status == FieldbusControl.FieldbusStatus.Streaming)
                 {
-                    if (m_LogFile != null)
-                        m_LogFile.Dispose();
-
                     m_bStreaming = false;
 
                     m_ReadingSocketThread.Join(5000);
@@ -467,6 +464,10 @@ namespace GenDaqApiDotNet
                     {
                         m_ReadingRingBufferThread.Join(5000);
                     }
+
+                    // Closed once the reading thread is done, so it never writes to a closed log.
+                    if (m_LogFile != null)
+                        m_LogFile.Dispose();
                 }
 
                 ParentMainForm.GenDaqConnection.StopFieldBusDataTransfer();

@@ -161,7 +161,10 @@ namespace GenDaqApiDotNet
                 g.FillRectangle(gBrush, new Rectangle(0, 0, Width, Height));
                 gBrush.Dispose();
             }
+            g.Dispose();
              
+            // The bitmap of the previous rebuild is released before the new one replaces it.
+            BackgroundImage?.Dispose();
             BackgroundImage = bitmap;
             // Stretch makes the fixed-size bitmap fill the control after later resizes.
             BackgroundImageLayout = ImageLayout.Stretch;

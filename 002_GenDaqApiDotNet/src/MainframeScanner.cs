@@ -37,14 +37,15 @@ namespace GenDaqApiDotNet
             Mainframes = new List<Mainframe>();
             UdpClient cBroadcastReceiverSocket = new UdpClient();
             cBroadcastReceiverSocket.Client.ReceiveTimeout = timeOut;
-            // Bound before the query goes out, so replies sent to port 8005 right after the
-            // broadcast are not lost.
-            cBroadcastReceiverSocket.Client.Bind(new IPEndPoint(IPAddress.Any, 8005));
 
             UdpClient cBroadcastSendSocket = new UdpClient();
 
             try
             {
+                // Bound before the query goes out, so replies sent to port 8005 right after the
+                // broadcast are not lost. A port that cannot be bound throws once both sockets
+                // are closed below.
+                cBroadcastReceiverSocket.Client.Bind(new IPEndPoint(IPAddress.Any, 8005));
 
                 // ASCII tag at offset 0 and the two type bytes at 16 and 17; all other bytes stay
                 // zero.

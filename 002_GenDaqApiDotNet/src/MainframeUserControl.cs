@@ -11,6 +11,12 @@ namespace GenDaqApiDotNet
     public partial class MainframeUserControl : BaseTabUserControl
     {
         /// <summary>
+        /// True while the time picker holds the time last read from the mainframe. The set sends
+        /// the time only then, never the placeholder put in after a failed read.
+        /// </summary>
+        private bool m_bMainframeTimeRead;
+
+        /// <summary>
         /// Initializs and instance of this class.
         /// </summary>
         public MainframeUserControl()
@@ -56,12 +62,13 @@ namespace GenDaqApiDotNet
         {
             bool successful = true;
             ParentMainForm.commandStatus = CommandStatus.Processing;
-            // Processing is set before the connection check, so the early return below leaves the
-            // status at Processing. Only the final block moves it to Successful or Error.
+            // Processing is set before the connection check; the early return below reports
+            // Error, otherwise the final block moves it to Successful or Error.
             if ( (ParentMainForm.GenDaqConnection == null) )
             {
                 MessageBox.Show( this, "Can not continue because no GEN Mainframe is connected", "Saving Settings",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning );
+                ParentMainForm.commandStatus = CommandStatus.Error;
                 return;
             }
 
@@ -226,12 +233,14 @@ namespace GenDaqApiDotNet
                 // the picker's MinDate and MaxDate. Such a throw is caught below the same way as a
                 // failed read.
                 dtpMainframeTime.Value = time;
+                m_bMainframeTimeRead = true;
             }
             catch ( Exception e1 )
             {
                 // Something must be put into the picker on error, because Value cannot be empty.
                 DateTime time = new DateTime( 2024, 1, 1, 1, 1, 1 ); // set to Jan 1, 2024 for example purposes to have something when error
                 dtpMainframeTime.Value = time;
+                m_bMainframeTimeRead = false;
                 string ErrorMessage = "Problem getting mainframe time: '" + e1.Message + "'";
                 MessageBox.Show( this, ErrorMessage, "Getting mainframe time" );
                 successful = false;
@@ -346,9 +355,11 @@ namespace GenDaqApiDotNet
             try
             {
                 // The picker is built with the Time format, so only the time of day can be edited.
-                // The date part is sent as it is, either from the last read or the error fallback.
+                // The date part is sent as it is from the last read; after a failed read the time
+                // is not sent.
                 DateTime time = dtpMainframeTime.Value;
-                ParentMainForm.GenDaqConnection.SetMainframeTime( time );
+                if ( m_bMainframeTimeRead )
+                    ParentMainForm.GenDaqConnection.SetMainframeTime( time );
             }
             catch ( Exception e1 )
             {
@@ -368,7 +379,7 @@ namespace GenDaqApiDotNet
                 double val = 0;
                 // TryParse uses the current culture, so the decimal separator depends on the
                 // user's locale: "1,5" parses as 1.5 only where the comma is the decimal mark. A
-                // rejected value only shows a message and leaves successful unchanged.
+                // rejected value shows a message and counts as a failure.
                 if ( double.TryParse( this.txtTimeoutTriggerTime.Text, out val ) )
                 {
                     ParentMainForm.GenDaqConnection.SetTimeoutTriggerTime( val );
@@ -377,6 +388,7 @@ namespace GenDaqApiDotNet
                 {
                     string ErrorMessage = "Incorrect entered timeout value: '" + txtTimeoutTriggerTime.Text + "'";
                     MessageBox.Show( this, ErrorMessage, "Setting trigger timeout time" );
+                    successful = false;
                 }
             }
             catch ( Exception e1 )

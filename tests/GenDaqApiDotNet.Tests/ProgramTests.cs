@@ -324,6 +324,29 @@ namespace GenDaqApiDotNet.Tests
         }
 
         [Fact]
+        public void StartWhileTheDeviceStreamsStopsThatSessionAndLogsOnTheNextStart()
+        {
+            Connect();
+            Click(Field<AcqControl>(m_Form, "acqControl1"), "btnPreview");
+            var tab = Tab<FieldbusUserControl>("fieldbusUserControl1", 2);
+            var panel = Field<FieldbusControl>(tab, "fieldbusControl1");
+            Field<CheckBox>(panel, "logDataCheck").Checked = true;
+            Click(panel, "filePath");
+            int updateRate = 10;
+            Connection.InitiateFieldBusDataTransfer(ref updateRate, out _);
+
+            Click(panel, "btnStartStreaming");
+            Assert.Equal(FieldbusControl.FieldbusStatus.Idle, panel.Status);
+            Click(panel, "btnStartStreaming");
+            Until(() => Rows(tab)[0] != "AcquisitionTime= seconds");
+            Click(panel, "btnStopStreaming");
+
+            Assert.Equal("AcquisitionTime;Power;Speed;Torque;Overrun", File.ReadAllLines(m_File)[0]);
+            Assert.Equal("Save As: " + m_File, m_Dialogs[0]);
+            Assert.StartsWith("Problem Starting Streaming: Streaming already active", Assert.Single(m_Dialogs.Skip(1)));
+        }
+
+        [Fact]
         public void CanTabSetsAndGetsTheAcquisitionControl()
         {
             Connect();
@@ -492,6 +515,8 @@ namespace GenDaqApiDotNet.Tests
             Click(Field<AcqControl>(m_Form, "acqControl1"), "btnPreview");
             var tab = Tab<FieldbusUserControl>("fieldbusUserControl1", 2);
             var panel = Field<FieldbusControl>(tab, "fieldbusControl1");
+            Field<CheckBox>(panel, "logDataCheck").Checked = true;
+            Click(panel, "filePath");
             Click(panel, "btnStartStreaming");
             Until(() => Rows(tab)[0] != "AcquisitionTime= seconds");
 
@@ -500,7 +525,11 @@ namespace GenDaqApiDotNet.Tests
             Application.DoEvents();
             Assert.Equal(FieldbusControl.FieldbusStatus.Idle, panel.Status);
             Assert.Single(Rows(tab));
-            Assert.Empty(m_Dialogs);
+            // The log is closed with every row written whole.
+            string[] lines = File.ReadAllLines(m_File);
+            Assert.Equal("AcquisitionTime;Power;Speed;Torque;Overrun", lines[0]);
+            Assert.All(lines.Skip(1), line => Assert.Matches(@"^\d+\.\d{6}(;-?\d+\.\d{6}){3};(False|True)$", line));
+            Assert.Equal(new[] { "Save As: " + m_File }, m_Dialogs);
         }
     }
 }

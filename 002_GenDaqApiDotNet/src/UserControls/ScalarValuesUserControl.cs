@@ -92,6 +92,8 @@ namespace GenDaqApiDotNet.UserControls
             {
                 ParentMainForm.GenDaqConnection.GetScalarValue(formulaName, out val);
                 ParentMainForm.commandStatus = CommandStatus.Successful;
+                // Only a successful read fills the box; after a failed one it stays empty.
+                Value_textBox.Text = val.ToString();
             }
             catch (Exception ex)
             {
@@ -100,9 +102,6 @@ namespace GenDaqApiDotNet.UserControls
                     "Getting Scalar Value failed: " + ex.Message, 
                     "Getting Scalar Value");
             }
-            // Runs even after a failed read, so on error the box shows the initial -1 rather than
-            // staying empty.
-            Value_textBox.Text = val.ToString();
 
             // In Testing mode each result is repeated in a plain message box, even when the call
             // failed.

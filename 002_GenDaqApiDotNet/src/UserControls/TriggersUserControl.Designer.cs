@@ -74,7 +74,7 @@ namespace GenDaqApiDotNet.UserControls
             // 
             // btnGetTriggerConfiguration
             // 
-            this.btnGetTriggerConfiguration.AccessibleRole = System.Windows.Forms.AccessibleRole.IpAddress;
+            this.btnGetTriggerConfiguration.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.btnGetTriggerConfiguration.Location = new System.Drawing.Point(330, 423);
             this.btnGetTriggerConfiguration.Margin = new System.Windows.Forms.Padding(2);
             this.btnGetTriggerConfiguration.Name = "btnGetTriggerConfiguration";

@@ -238,6 +238,7 @@ namespace GenDaqApiDotNet.UserControls
             {
                 string err = "Problem in  getting the trigger arm feature: " + ex.Message;
                 MessageBox.Show(this, err, "Getting trigger arm feature");                
+                allSuccessful = false;
             }
 
             //External Trigger Input Enable
