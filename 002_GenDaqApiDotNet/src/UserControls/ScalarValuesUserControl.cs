@@ -234,6 +234,7 @@ namespace GenDaqApiDotNet.UserControls
             {
                 ParentMainForm.GenDaqConnection.GetScalarInfo(ind, out val, out name, out unit);
                 ParentMainForm.commandStatus = CommandStatus.Successful;
+                ScalarValue_textBox.Text = val.ToString();
             }
             catch (Exception ex)
             {
@@ -243,9 +244,8 @@ namespace GenDaqApiDotNet.UserControls
                     "Getting Scalar Info");
             }
 
-            // Always shown, even after an error; in that case the value is -1 and name and unit
-            // are null, which leaves those boxes empty.
-            ScalarValue_textBox.Text = val.ToString();
+            // The value is shown only after a good read. Name and unit are always shown; after an
+            // error they are null, which leaves those boxes empty.
             ScalarName_textBox.Text = name;
             ScalarUnit_textBox.Text = unit;
             
