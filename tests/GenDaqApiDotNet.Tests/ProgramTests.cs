@@ -284,6 +284,20 @@ namespace GenDaqApiDotNet.Tests
                 .Select(item => item.SubItems[1].Text + "=" + item.SubItems[2].Text + " " + item.SubItems[3].Text).ToArray();
         }
 
+        /// <summary>
+        /// Connects, starts the preview and opens the fieldbus tab with logging to m_File ticked.
+        /// </summary>
+        private FieldbusUserControl FieldbusTabLoggingInPreview(out FieldbusControl panel)
+        {
+            Connect();
+            Click(Field<AcqControl>(m_Form, "acqControl1"), "btnPreview");
+            var tab = Tab<FieldbusUserControl>("fieldbusUserControl1", 2);
+            panel = Field<FieldbusControl>(tab, "fieldbusControl1");
+            Field<CheckBox>(panel, "logDataCheck").Checked = true;
+            Click(panel, "filePath");
+            return tab;
+        }
+
         [Fact]
         public void SingleSnapshotFillsTheFieldbusList()
         {
@@ -326,12 +340,7 @@ namespace GenDaqApiDotNet.Tests
         [Fact]
         public void StartWhileTheDeviceStreamsStopsThatSessionAndLogsOnTheNextStart()
         {
-            Connect();
-            Click(Field<AcqControl>(m_Form, "acqControl1"), "btnPreview");
-            var tab = Tab<FieldbusUserControl>("fieldbusUserControl1", 2);
-            var panel = Field<FieldbusControl>(tab, "fieldbusControl1");
-            Field<CheckBox>(panel, "logDataCheck").Checked = true;
-            Click(panel, "filePath");
+            var tab = FieldbusTabLoggingInPreview(out FieldbusControl panel);
             int updateRate = 10;
             Connection.InitiateFieldBusDataTransfer(ref updateRate, out _);
 
@@ -511,12 +520,7 @@ namespace GenDaqApiDotNet.Tests
         [Fact]
         public void DisconnectWhileStreamingStopsTheFieldbusTab()
         {
-            Connect();
-            Click(Field<AcqControl>(m_Form, "acqControl1"), "btnPreview");
-            var tab = Tab<FieldbusUserControl>("fieldbusUserControl1", 2);
-            var panel = Field<FieldbusControl>(tab, "fieldbusControl1");
-            Field<CheckBox>(panel, "logDataCheck").Checked = true;
-            Click(panel, "filePath");
+            var tab = FieldbusTabLoggingInPreview(out FieldbusControl panel);
             Click(panel, "btnStartStreaming");
             Until(() => Rows(tab)[0] != "AcquisitionTime= seconds");
 
