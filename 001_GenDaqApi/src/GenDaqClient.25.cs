@@ -1,8 +1,0 @@
-using System;
-
-namespace GenDaq.Api
-{
-	internal partial class GenDaqClient : IDisposable
-	{
-	}
-}
