@@ -94,18 +94,18 @@ public class GenDaqApi : IGenDaqApi, IDisposable
 
         bool bRetValExists = true;
         
-        GenDaqApiConnection genTlApiConnection = null;
+        GenDaqApiConnection genDaqApiConnection = null;
         IGenDaqApiConnection retVal;
 
         if (m_GenDaqApiConnections.ContainsKey(ipAddress))
         {
             retVal = m_GenDaqApiConnections[ipAddress];
-            genTlApiConnection = retVal as GenDaqApiConnection;
+            genDaqApiConnection = retVal as GenDaqApiConnection;
         }
         else
         {
-            genTlApiConnection = new GenDaqApiConnection(this, ipAddress);
-            retVal = genTlApiConnection;
+            genDaqApiConnection = new GenDaqApiConnection(this, ipAddress);
+            retVal = genDaqApiConnection;
             bRetValExists = false;
         }
         
@@ -114,7 +114,7 @@ public class GenDaqApi : IGenDaqApi, IDisposable
         // replaced.
         if (!retVal.IsConnected)
         {
-            retStatus = genTlApiConnection.Connect();
+            retStatus = genDaqApiConnection.Connect();
         }
 
         if (retStatus == GhsReturnValue.Ok)
@@ -124,14 +124,14 @@ public class GenDaqApi : IGenDaqApi, IDisposable
             {
                 m_GenDaqApiConnections.Add(retVal.IPAddress, retVal);
             } 
-            return genTlApiConnection;
+            return genDaqApiConnection;
         }
 
         // A new connection that failed is not tracked, so it is released here. A failure from a
         // new or a reconnecting connection reaches the caller only as this exception.
         if (!bRetValExists)
         {
-            genTlApiConnection.Dispose();
+            genDaqApiConnection.Dispose();
         }
         throw new GhsApiException(retStatus);
     }
@@ -148,25 +148,25 @@ public class GenDaqApi : IGenDaqApi, IDisposable
 
         bool bRetValExists = true;
         
-        GenDaqApiConnection genTlApiConnection = null;
+        GenDaqApiConnection genDaqApiConnection = null;
         IGenDaqApiConnection retVal;
         
         if (m_GenDaqApiConnections.ContainsKey(ipAddress))
         {
             retVal = m_GenDaqApiConnections[ipAddress];
-            genTlApiConnection = retVal as GenDaqApiConnection;
+            genDaqApiConnection = retVal as GenDaqApiConnection;
         }
         else
         {
-            genTlApiConnection = new GenDaqApiConnection(this, ipAddress);
-            retVal = genTlApiConnection;
+            genDaqApiConnection = new GenDaqApiConnection(this, ipAddress);
+            retVal = genDaqApiConnection;
             bRetValExists = false;
         }
         
         GhsReturnValue retStatus = GhsReturnValue.Ok;
         if (!retVal.IsConnected)
         {
-            retStatus = genTlApiConnection.Connect(recvTimeout, sendTimeout);
+            retStatus = genDaqApiConnection.Connect(recvTimeout, sendTimeout);
         }
 
         if (retStatus == GhsReturnValue.Ok)
@@ -175,12 +175,12 @@ public class GenDaqApi : IGenDaqApi, IDisposable
             {
                 m_GenDaqApiConnections.Add(retVal.IPAddress, retVal);
             } 
-            return genTlApiConnection;
+            return genDaqApiConnection;
         }
 
         if (!bRetValExists)
         {
-            genTlApiConnection.Dispose();
+            genDaqApiConnection.Dispose();
         }
         throw new GhsApiException(retStatus);
     }

@@ -25,7 +25,7 @@ namespace GenDaq.Api
         {
             // Each request takes the next id from the shared counter, so every message sent by
             // this client is numbered uniquely in order.
-            var request = new ClientMessage("2.0", "GetExtendedAcquisitionState", ++m_iConnectionId);
+            var request = new ClientMessage("2.0", "GetExtendedAcquisitionState", ++m_iMessageId);
             var rsp = CreateSendAndReceiveMsg(request);
             var retValue = ParseServerMessage(rsp);
             if (retValue == GhsReturnValue.Ok)
@@ -52,7 +52,7 @@ namespace GenDaq.Api
         /// <returns>GHS_OK: Successfully queried the acquisition time</returns>
         public GhsReturnValue GetAcquisitionTime(out double acquisitionTime)
         {
-            var request = new ClientMessage("2.0", "GetAcquisitionTime", ++m_iConnectionId);
+            var request = new ClientMessage("2.0", "GetAcquisitionTime", ++m_iMessageId);
             var rsp = CreateSendAndReceiveMsg(request);
             var retValue = ParseServerMessage(rsp);
             if (retValue == GhsReturnValue.Ok)
@@ -74,7 +74,7 @@ namespace GenDaq.Api
         /// <returns>GHS_OK: Successfully queried the acquisition start time</returns>
         public GhsReturnValue GetAcquisitionStartTime(out DateTime acquisitionStartTime)
         {
-            var request = new ClientMessage("2.0", "GetAcquisitionStartTime", ++m_iConnectionId);
+            var request = new ClientMessage("2.0", "GetAcquisitionStartTime", ++m_iMessageId);
             var rsp = CreateSendAndReceiveMsg(request);
             var retValue = ParseServerMessage(rsp);
             if (retValue == GhsReturnValue.Ok)
@@ -105,7 +105,7 @@ namespace GenDaq.Api
         /// <returns>GHS_OK: Successfully toggled module identification</returns>
         public GhsReturnValue Identify(int identify)
         {
-            var request = new ClientMessage("2.0", "Identify", ++m_iConnectionId)
+            var request = new ClientMessage("2.0", "Identify", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {

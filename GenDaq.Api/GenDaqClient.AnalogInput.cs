@@ -22,7 +22,7 @@ namespace GenDaq.Api
             // Build the message string
             //*************************
             var clientMessage = new ClientMessage("2.0", 
-                "GetInputCoupling", ++m_iConnectionId) {
+                "GetInputCoupling", ++m_iMessageId) {
                 MessageParams = new ClientMessageParams {
                     SlotId = slotId.ToString(),
                     ChannelIndex = channelIndex
@@ -66,7 +66,7 @@ namespace GenDaq.Api
             // Build the message string
             //*************************
             var clientMessage = new ClientMessage("2.0", 
-                "SetInputCoupling", ++m_iConnectionId) {
+                "SetInputCoupling", ++m_iMessageId) {
                 MessageParams = new ClientMessageParams {
                     ChannelIndex = channelIndex,
                     SlotId = slotId.ToString(),
@@ -95,7 +95,7 @@ namespace GenDaq.Api
             // Build the message string
             //*************************
             var clientMessage = new ClientMessage("2.0",
-                "GetSpanAndOffset", ++m_iConnectionId) {
+                "GetSpanAndOffset", ++m_iMessageId) {
                 MessageParams = new ClientMessageParams {
                     SlotId = slotId.ToString(),
                     ChannelIndex = channelIndex
@@ -145,7 +145,7 @@ namespace GenDaq.Api
             // Build the message string
             //*************************
             var clientMessage = new ClientMessage("2.0",
-                "SetSpanAndOffset", ++m_iConnectionId) {
+                "SetSpanAndOffset", ++m_iMessageId) {
                 MessageParams = new ClientMessageParams {
                     ChannelIndex = channelIndex,
                     SlotId = slotId.ToString(),
@@ -177,7 +177,7 @@ namespace GenDaq.Api
             // Build the message string
             //*************************
             var clientMessage = new ClientMessage("2.0", 
-                "GetFilterTypeAndFrequency", ++m_iConnectionId) {
+                "GetFilterTypeAndFrequency", ++m_iMessageId) {
                 MessageParams = new ClientMessageParams {
                     SlotId = slotId.ToString(),
                     ChannelIndex = channelIndex
@@ -228,7 +228,7 @@ namespace GenDaq.Api
             // Build the message string
             //*************************
             var clientMessage = new ClientMessage("2.0", 
-                "SetFilterTypeAndFrequency", ++m_iConnectionId) {
+                "SetFilterTypeAndFrequency", ++m_iMessageId) {
                 MessageParams = new ClientMessageParams {
                     ChannelIndex = channelIndex,
                     SlotId = slotId.ToString(),

@@ -20,7 +20,7 @@ namespace GenDaq.Api
         {
             // The request id is incremented before use, so each call sends a new number; the
             // counter is shared by every request method of this class.
-            ClientMessage clientMessage = new ClientMessage("2.0", "GetChannelCalibrationInformation", ++m_iConnectionId)
+            ClientMessage clientMessage = new ClientMessage("2.0", "GetChannelCalibrationInformation", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -63,7 +63,7 @@ namespace GenDaq.Api
         {
             string cJsonRpcVersion = "2.0";
             string cMethodName = "Zeroing";
-            ClientMessage clientMessage = new ClientMessage(cJsonRpcVersion, cMethodName, ++m_iConnectionId)
+            ClientMessage clientMessage = new ClientMessage(cJsonRpcVersion, cMethodName, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -81,7 +81,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue GetRangeLevelStatus(char slotId, int channelIndex, out RangeLevelStatus rangeLevelStatus)
         {
-            ClientMessage clientMessage = new ClientMessage("2.0", "GetRangeLevelStatus", ++m_iConnectionId)
+            ClientMessage clientMessage = new ClientMessage("2.0", "GetRangeLevelStatus", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {

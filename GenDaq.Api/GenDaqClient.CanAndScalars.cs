@@ -19,11 +19,11 @@ namespace GenDaq.Api
         /// <returns>GHS return value</returns>
         public GhsReturnValue GetCANAcqControl(out bool enable, out int busID, out int msgID)
         {
-            // Each request takes the next id from m_iConnectionId, so the counter advances even
+            // Each request takes the next id from m_iMessageId, so the counter advances even
             // when the call fails.
             ClientMessage request = new ClientMessage("2.0", 
                 "GetCANAcqControl",
-                ++m_iConnectionId)
+                ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -66,7 +66,7 @@ namespace GenDaq.Api
             // Enable is sent as 1 or 0 rather than a JSON boolean.
             ClientMessage request = new ClientMessage("2.0", 
                 "SetCANAcqControl",
-                ++m_iConnectionId)
+                ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -94,7 +94,7 @@ namespace GenDaq.Api
         {
             ClientMessage request = new ClientMessage("2.0",
                 "GetScalarValue",
-                ++m_iConnectionId)
+                ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -131,7 +131,7 @@ namespace GenDaq.Api
         {
             ClientMessage request = new ClientMessage("2.0",
                 "SetScalarValue",
-                ++m_iConnectionId)
+                ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -155,7 +155,7 @@ namespace GenDaq.Api
             // The params object is sent empty because this call takes no arguments.
             ClientMessage request = new ClientMessage("2.0",
                 "GetNumberOfScalars",
-                ++m_iConnectionId)
+                ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {

@@ -27,7 +27,7 @@ namespace GenDaq.Api
         {
             // Each request takes the next number from the shared counter before sending, so ids
             // increase by one per call on this client, for example 7, 8, 9.
-            ClientMessage oClientMessage = new ClientMessage("2.0", "GetChannelName", ++m_iConnectionId);
+            ClientMessage oClientMessage = new ClientMessage("2.0", "GetChannelName", ++m_iMessageId);
             oClientMessage.MessageParams = new ClientMessageParams()
             {
                 SlotId = slotId.ToString(),
@@ -77,7 +77,7 @@ namespace GenDaq.Api
         public GhsReturnValue SetChannelName(char slotId, int channelIndex, GhsChannelType channelType,
             string channelName)
         {
-            ClientMessage oClientMessage = new ClientMessage("2.0", "SetChannelName", ++m_iConnectionId);
+            ClientMessage oClientMessage = new ClientMessage("2.0", "SetChannelName", ++m_iMessageId);
             oClientMessage.MessageParams = new ClientMessageParams()
             {
                 SlotId = slotId.ToString(),
@@ -106,7 +106,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetChannelStorageEnabled(char slotId, int channelIndex, GhsChannelType channelType,
             out bool enabled)
         {
-            ClientMessage oClientMessage = new ClientMessage("2.0", "GetChannelStorageEnabled", ++m_iConnectionId);
+            ClientMessage oClientMessage = new ClientMessage("2.0", "GetChannelStorageEnabled", ++m_iMessageId);
             oClientMessage.MessageParams = new ClientMessageParams()
             {
                 SlotId = slotId.ToString(),
@@ -154,7 +154,7 @@ namespace GenDaq.Api
             // a JSON boolean.
             int iEnabled = (enabled == true ? 1 : 0);
 
-            ClientMessage oClientMessage = new ClientMessage("2.0", "SetChannelStorageEnabled", ++m_iConnectionId);
+            ClientMessage oClientMessage = new ClientMessage("2.0", "SetChannelStorageEnabled", ++m_iMessageId);
             oClientMessage.MessageParams = new ClientMessageParams()
             {
                 SlotId = slotId.ToString(),

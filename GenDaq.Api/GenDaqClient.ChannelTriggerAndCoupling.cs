@@ -26,7 +26,7 @@ namespace GenDaq.Api
             // The id is advanced before it is sent, so each request in this client carries a
             // number one greater than the last. The shared counter is updated with a plain
             // increment, which is not atomic if calls come from several threads.
-            var request = new ClientMessage("2.0", method, m_iConnectionId += 1);
+            var request = new ClientMessage("2.0", method, m_iMessageId += 1);
             request.MessageParams = new ClientMessageParams
             {
                 SlotId = slotId.ToString(),
@@ -81,7 +81,7 @@ namespace GenDaq.Api
         public GhsReturnValue SetTriggerSettings(char slotId, int channelIndex, GhsTriggerMode triggerMode, double primaryLevel, double secondaryLevel, double hysteresis, GhsDirection direction)
         {
             var method = "SetTriggerSettings";
-            var request = new ClientMessage("2.0", method, m_iConnectionId += 1);
+            var request = new ClientMessage("2.0", method, m_iMessageId += 1);
             request.MessageParams = new ClientMessageParams
             {
                 ChannelIndex = channelIndex,
@@ -96,8 +96,7 @@ namespace GenDaq.Api
             var responseJson = CreateSendAndReceiveMsg(request);
             // Only the parsed status is returned. Any result fields in the response are not read,
             // so success does not confirm the values the instrument actually applied.
-            var retVal = ParseServerMessage(responseJson);
-            return retVal;
+            return ParseServerMessage(responseJson);
         }
 
         /// <summary>
@@ -109,7 +108,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetSignalCoupling(char slotId, int channelIndex, out GhsSignalCoupling signalCoupling)
         {
             var method = "GetSignalCoupling";
-            var request = new ClientMessage("2.0", method, m_iConnectionId += 1);
+            var request = new ClientMessage("2.0", method, m_iMessageId += 1);
             request.MessageParams = new ClientMessageParams
             {
                 SlotId = slotId.ToString(),
@@ -142,7 +141,7 @@ namespace GenDaq.Api
         public GhsReturnValue SetSignalCoupling(char slotId, int channelIndex, GhsSignalCoupling signalCoupling)
         {
             var method = "SetSignalCoupling";
-            var request = new ClientMessage("2.0", method, m_iConnectionId += 1);
+            var request = new ClientMessage("2.0", method, m_iMessageId += 1);
             request.MessageParams = new ClientMessageParams
             {
                 ChannelIndex = channelIndex,
@@ -151,8 +150,7 @@ namespace GenDaq.Api
             };
 
             var responseJson = CreateSendAndReceiveMsg(request);
-            var retVal = ParseServerMessage(responseJson);
-            return retVal;
+            return ParseServerMessage(responseJson);
         }
     }
 }

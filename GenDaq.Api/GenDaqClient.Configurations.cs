@@ -16,9 +16,9 @@ namespace GenDaq.Api
             string strJsonRPC = "2.0";
             string strMethod = "GetNumberOfConfigurations";
 
-            // Each request pre-increments m_iConnectionId, so every call carries a new id;
+            // Each request pre-increments m_iMessageId, so every call carries a new id;
             // concurrent callers would share this counter unsynchronised.
-            ClientMessage clientMessage = new ClientMessage(strJsonRPC, strMethod, ++m_iConnectionId)
+            ClientMessage clientMessage = new ClientMessage(strJsonRPC, strMethod, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams() { Section = configurationType }
             };
@@ -42,7 +42,7 @@ namespace GenDaq.Api
             string strJsonRPC = "2.0";
             string strMethod = "GetConfigurationInformation";
 
-            ClientMessage clientMessage = new ClientMessage(strJsonRPC, strMethod, ++m_iConnectionId)
+            ClientMessage clientMessage = new ClientMessage(strJsonRPC, strMethod, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams() { Section = configurationType, ConfigurationId = configurationId }
             };
@@ -81,7 +81,7 @@ namespace GenDaq.Api
             string strJsonRPC = "2.0";
             string strMethod = "SaveConfiguration";
 
-            ClientMessage clientMessage = new ClientMessage(strJsonRPC, strMethod, ++m_iConnectionId)
+            ClientMessage clientMessage = new ClientMessage(strJsonRPC, strMethod, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams() { ConfigurationId = configurationId, ConfigurationName = configurationName, Description = description}
             };

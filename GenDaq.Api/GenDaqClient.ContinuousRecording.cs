@@ -19,18 +19,13 @@ namespace GenDaq.Api
         ///     Current continuous mode setting
         /// </params>
         /// <returns>
-        ///     GHS_OK is returned if the function succeeded. Check the server log or utilize the GetLastErrorAsync function to get
-        ///     more details about the return code and robotcell state
+        ///     GHS_OK is returned if the function succeeded.
         /// </returns>
-        /// <exception cref="ConnectionClosedException">
-        ///     The server connection dropped unexpectedly (client.Close() was not called by the calling
-        ///     application)
-        /// </exception>
         public GhsReturnValue GetContinuousRecordingMode(char slotId, out GhsContinuousRecordingMode continuousMode)
         {
-            // The pre-increment bumps m_iConnectionId before the message is built, so this request
+            // The pre-increment bumps m_iMessageId before the message is built, so this request
             // carries an id one higher than the last one sent on this client.
-            ClientMessage clientMessageLocal = new ClientMessage("2.0", "GetContinuousRecordingMode", ++m_iConnectionId)
+            ClientMessage clientMessageLocal = new ClientMessage("2.0", "GetContinuousRecordingMode", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -75,19 +70,14 @@ namespace GenDaq.Api
         ///     Current continuous mode setting
         /// </params>
         /// <returns>
-        ///     GHS_OK is returned if the function succeeded. Check the server log or utilize the GetLastErrorAsync function to get
-        ///     more details about the return code and robotcell state
+        ///     GHS_OK is returned if the function succeeded.
         /// </returns>
-        /// <exception cref="ConnectionClosedException">
-        ///     The server connection dropped unexpectedly (client.Close() was not called by the calling
-        ///     application)
-        /// </exception>
         public GhsReturnValue SetContinuousRecordingMode(char slotId,
             GhsContinuousRecordingMode continuousMode)
         {
             // The setter sends the mode as given. Any range or enum check happens on the server,
             // whose verdict comes back through ParseServerMessage.
-            var clientMessageLocal = new ClientMessage("2.0", "SetContinuousRecordingMode", ++m_iConnectionId)
+            var clientMessageLocal = new ClientMessage("2.0", "SetContinuousRecordingMode", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -113,16 +103,11 @@ namespace GenDaq.Api
         ///     Get the continuous time span value used for continuous record, continuous CSV and continuous TDMS record
         /// </params>
         /// <returns>
-        ///     GHS_OK is returned if the function succeeded. Check the server log or utilize the GetLastErrorAsync function to get
-        ///     more details about the return code and robotcell state
+        ///     GHS_OK is returned if the function succeeded.
         /// </returns>
-        /// <exception cref="ConnectionClosedException">
-        ///     The server connection dropped unexpectedly (client.Close() was not called by the calling
-        ///     application)
-        /// </exception>
         public GhsReturnValue GetContinuousTimeSpan(char slotId, out double timeSpan)
         {
-            var clientMessageLocal = new ClientMessage("2.0", "GetContinuousTimeSpan", ++m_iConnectionId)
+            var clientMessageLocal = new ClientMessage("2.0", "GetContinuousTimeSpan", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -159,18 +144,13 @@ namespace GenDaq.Api
         ///     Set the continuous time span value used for continuous record, continuous CSV and continuous TDMS record
         /// </params>
         /// <returns>
-        ///     GHS_OK is returned if the function succeeded. Check the server log or utilize the GetLastErrorAsync function to get
-        ///     more details about the return code and robotcell state
+        ///     GHS_OK is returned if the function succeeded.
         /// </returns>
-        /// <exception cref="ConnectionClosedException">
-        ///     The server connection dropped unexpectedly (client.Close() was not called by the calling
-        ///     application)
-        /// </exception>
         public GhsReturnValue SetContinuousTimeSpan(char slotId, double timeSpan)
         {
             // timeSpan is sent as given, so negative, zero or NaN values reach the server, and its
             // return code decides whether they are accepted.
-            var clientMessageLocal = new ClientMessage("2.0", "SetContinuousTimeSpan", ++m_iConnectionId)
+            var clientMessageLocal = new ClientMessage("2.0", "SetContinuousTimeSpan", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -194,16 +174,11 @@ namespace GenDaq.Api
         ///     Gets the lead out time span value used for write-to-file continuous
         /// </params>
         /// <returns>
-        ///     GHS_OK is returned if the function succeeded. Check the server log or utilize the GetLastErrorAsync function to get
-        ///     more details about the return code and robotcell state
+        ///     GHS_OK is returned if the function succeeded.
         /// </returns>
-        /// <exception cref="ConnectionClosedException">
-        ///     The server connection dropped unexpectedly (client.Close() was not called by the calling
-        ///     application)
-        /// </exception>
         public GhsReturnValue GetContinuousLeadOutTime(char slotId, out double leadOutTime)
         {
-            var clientMessageLocal = new ClientMessage("2.0", "GetContinuousLeadOutTime", ++m_iConnectionId)
+            var clientMessageLocal = new ClientMessage("2.0", "GetContinuousLeadOutTime", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -240,18 +215,13 @@ namespace GenDaq.Api
         ///     Sets the lead out time span value used for write-to-file continuous
         /// </params>
         /// <returns>
-        ///     GHS_OK is returned if the function succeeded. Check the server log or utilize the GetLastErrorAsync function to get
-        ///     more details about the return code and robotcell state
+        ///     GHS_OK is returned if the function succeeded.
         /// </returns>
-        /// <exception cref="ConnectionClosedException">
-        ///     The server connection dropped unexpectedly (client.Close() was not called by the calling
-        ///     application)
-        /// </exception>
         public GhsReturnValue SetContinuousLeadOutTime(char slotId, double leadOutTime)
         {
             // leadOutTime is sent without a client-side check; the server's return code is the
             // only validation.
-            var clientMessageLocal = new ClientMessage("2.0", "SetContinuousLeadOutTime", ++m_iConnectionId)
+            var clientMessageLocal = new ClientMessage("2.0", "SetContinuousLeadOutTime", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -275,13 +245,8 @@ namespace GenDaq.Api
         ///     Returns the formula count of the field bus data transfer
         /// </params>
         /// <returns>
-        ///     GHS_OK is returned if the function succeeded. Check the server log or utilize the GetLastErrorAsync function to get
-        ///     more details about the return code and robotcell state
+        ///     GHS_OK is returned if the function succeeded.
         /// </returns>
-        /// <exception cref="ConnectionClosedException">
-        ///     The server connection dropped unexpectedly (client.Close() was not called by the calling
-        ///     application)
-        /// </exception>
         public GhsReturnValue InitiateFieldBusDataTransfer(ref int updateRate, out int formulaCount)
         {
             // This overload passes TimeSpan.Zero for both timing values. updateRate is passed by

@@ -20,8 +20,8 @@ namespace GenDaq.Api
         {
             // Each request gets the next message id, so the counter must advance before the
             // message is built.
-            m_iConnectionId++;
-            var msg = new ClientMessage("2.0", "GetExcitation", m_iConnectionId);
+            m_iMessageId++;
+            var msg = new ClientMessage("2.0", "GetExcitation", m_iMessageId);
             msg.MessageParams = new ClientMessageParams()
             {
                 SlotId = slotId.ToString(),
@@ -61,9 +61,9 @@ namespace GenDaq.Api
         public GhsReturnValue SetExcitation(char slotId, int channelIndex, GhsExcitationType excitationType,
             double excitationValue)
         {
-            m_iConnectionId++;
+            m_iMessageId++;
 
-            var msg = new ClientMessage("2.0", "SetExcitation", m_iConnectionId);
+            var msg = new ClientMessage("2.0", "SetExcitation", m_iMessageId);
             msg.MessageParams = new ClientMessageParams()
             {
                 ChannelIndex = channelIndex,
@@ -81,8 +81,8 @@ namespace GenDaq.Api
         /// </summary>
         public GhsReturnValue GetAmplifierMode(char slotId, int channelIndex, out GhsAmplifierMode amplifierMode)
         {
-            m_iConnectionId++;
-            var msg = new ClientMessage("2.0", "GetAmplifierMode", m_iConnectionId);
+            m_iMessageId++;
+            var msg = new ClientMessage("2.0", "GetAmplifierMode", m_iMessageId);
             msg.MessageParams = new ClientMessageParams()
             {
                 SlotId = slotId.ToString(),
@@ -112,8 +112,8 @@ namespace GenDaq.Api
         /// </summary>
         public GhsReturnValue SetAmplifierMode(char slotId, int channelIndex, GhsAmplifierMode amplifierMode)
         {
-            m_iConnectionId++;
-            var msg = new ClientMessage("2.0", "SetAmplifierMode", m_iConnectionId);
+            m_iMessageId++;
+            var msg = new ClientMessage("2.0", "SetAmplifierMode", m_iMessageId);
             msg.MessageParams = new ClientMessageParams()
             {
                 ChannelIndex = channelIndex,

@@ -19,7 +19,7 @@ namespace GenDaq.Api
 
             // Pre-increment gives each request a new, higher id than any earlier request on this
             // client, so replies can be paired with their calls.
-            ClientMessage message = new ClientMessage("2.0", nameof(GetExtendedConfigurationInformation), ++m_iConnectionId)
+            ClientMessage message = new ClientMessage("2.0", nameof(GetExtendedConfigurationInformation), ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -33,8 +33,8 @@ namespace GenDaq.Api
 
             // The status is checked before any result field is read, because a failed reply may
             // not carry those fields.
-            var gsret = ParseServerMessage(result);
-            if (gsret == GhsReturnValue.Ok)
+            var returnValue = ParseServerMessage(result);
+            if (returnValue == GhsReturnValue.Ok)
             {
                 // Fields are bound through dynamic, so a type mismatch shows up only at runtime,
                 // when converting to the out parameter types.
@@ -64,7 +64,7 @@ namespace GenDaq.Api
                 name = String.Empty;
                 baseConfiguration = 0;
 
-                return gsret;
+                return returnValue;
             }
 
         }
@@ -73,7 +73,7 @@ namespace GenDaq.Api
         public GhsReturnValue RemoveUserConfiguration(char slotId)
         {
 
-            ClientMessage message = new ClientMessage("2.0", nameof(RemoveUserConfiguration), ++m_iConnectionId)
+            ClientMessage message = new ClientMessage("2.0", nameof(RemoveUserConfiguration), ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {

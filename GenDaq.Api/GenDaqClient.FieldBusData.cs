@@ -25,7 +25,7 @@ namespace GenDaq.Api
             ClientMessage request = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "GetFieldBusDataNameAndUnit",
-                id: ++m_iConnectionId);
+                id: ++m_iMessageId);
 
             // ObjectIndex carries the formula index the server should describe.
             request.MessageParams = new ClientMessageParams()
@@ -144,7 +144,7 @@ namespace GenDaq.Api
         public GhsReturnValue RequestFieldBusSnapshot(out double timestamp, out int formulaCount, out float[] values)
         {
             // Aufbau des zu sendenden RequestSnapshot-Requests
-            ClientMessage request = new ClientMessage("2.0", "RequestSnapshot", ++m_iConnectionId);
+            ClientMessage request = new ClientMessage("2.0", "RequestSnapshot", ++m_iMessageId);
 
             // Each request uses a fresh, incremented id.
             string responseMsg = CreateSendAndReceiveMsg(request);

@@ -18,7 +18,7 @@ namespace GenDaq.Api
             const String jsonRpcVersion = "2.0";
             const String method = "InitiateFieldBusDataTransfer";
 
-            var request = new ClientMessage(jsonRpcVersion, method, ++m_iConnectionId)
+            var request = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -62,7 +62,7 @@ namespace GenDaq.Api
             const String jsonRpcVersion = "2.0";
             const String method = "StopFieldBusDataTransfer";
 
-            var request = new ClientMessage(jsonRpcVersion, method, ++m_iConnectionId);
+            var request = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId);
 
             var response = CreateSendAndReceiveMsg(request);
             return ParseServerMessage(response);
@@ -73,7 +73,7 @@ namespace GenDaq.Api
             const String jsonRpcVersion = "2.0";
             const String method = "GetFieldBusDataCount";
 
-            var request = new ClientMessage(jsonRpcVersion, method, ++m_iConnectionId);
+            var request = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId);
 
             var response = CreateSendAndReceiveMsg(request);
 
@@ -84,7 +84,7 @@ namespace GenDaq.Api
                 dynamic jsonObj = JObject.Parse(response);
                 formulaCount = jsonObj.result.DataCount;
                 // Cached so later stream reads use the current sample width.
-                m_nFieldBusFormulaCount = (int)formulaCount;
+                m_nFieldBusFormulaCount = formulaCount;
                 return jsonObj.result.GHSReturnValue;
             }
             else

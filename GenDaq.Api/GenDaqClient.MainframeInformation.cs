@@ -13,19 +13,19 @@ namespace GenDaq.Api
             const string rpcVersion = "2.0";
             const string rpcMethodName = "GetMainframeInformation";
             // Each call takes the next id for its request, so ids stay distinct within one client.
-            ++this.m_iConnectionId;
-            ClientMessage clntMtsvMsgObj = new ClientMessage(rpcVersion, rpcMethodName, this.m_iConnectionId)
+            ++this.m_iMessageId;
+            ClientMessage clientMessage = new ClientMessage(rpcVersion, rpcMethodName, this.m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
 
-            //The JsonRpcClient transfer the client's method call to the server:
-            string jsonMsg = CreateSendAndReceiveMsg(clntMtsvMsgObj);
+            // Transfers the client's method call to the server:
+            string jsonMsg = CreateSendAndReceiveMsg(clientMessage);
 
-            ////The JsonRpcClient process the returned message:
-            GhsReturnValue GHSReturnValue = ParseServerMessage(jsonMsg);
+            // Processes the returned message:
+            GhsReturnValue returnValue = ParseServerMessage(jsonMsg);
 
-            if (GHSReturnValue == GhsReturnValue.Ok)
+            if (returnValue == GhsReturnValue.Ok)
             {
                 dynamic results = JObject.Parse(jsonMsg);
                 mainframeType = results.result.MainframeType;
@@ -43,28 +43,28 @@ namespace GenDaq.Api
             serialNumber = string.Empty;
             firmwareVersion = string.Empty;
 
-            return GHSReturnValue;
+            return returnValue;
         }
 
         public GhsReturnValue GetMainframeTime(out DateTime dateTime)
         {
             const string rpcVersion = "2.0";
             const string rpcMethodName = "GetMainframeTime";
-            ++this.m_iConnectionId;
-            ClientMessage clntMtsvMsgObj = new ClientMessage(rpcVersion, rpcMethodName, this.m_iConnectionId)
+            ++this.m_iMessageId;
+            ClientMessage clientMessage = new ClientMessage(rpcVersion, rpcMethodName, this.m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
 
-            //The JsonRpcClient transfer the client's method call to the server:
-            string jsonMsg = CreateSendAndReceiveMsg(clntMtsvMsgObj);
+            // Transfers the client's method call to the server:
+            string jsonMsg = CreateSendAndReceiveMsg(clientMessage);
 
-            ////The JsonRpcClient process the returned message:
-            GhsReturnValue GHSReturnValue = ParseServerMessage(jsonMsg);
+            // Processes the returned message:
+            GhsReturnValue returnValue = ParseServerMessage(jsonMsg);
 
             // The clock comes back as year, 1-based day of year and seconds into that day, so day
             // 1 adds no days: year 2024, day 32, 3600.5 s gives 1 Feb 2024 01:00:00.5.
-            if (GHSReturnValue == GhsReturnValue.Ok)
+            if (returnValue == GhsReturnValue.Ok)
             {
                 dynamic results = JObject.Parse(jsonMsg);
                 int absoluteTimeYear = results.result.AbsoluteTimeYear;
@@ -81,15 +81,15 @@ namespace GenDaq.Api
             // check the returned status before using this value.
             dateTime = DateTime.Now;
 
-            return GHSReturnValue;
+            return returnValue;
         }
 
         public GhsReturnValue SetMainframeTime(DateTime dateTime)
         {
             const string rpcVersion = "2.0";
             const string rpcMethodName = "SetMainframeTime";
-            ++this.m_iConnectionId;
-            ClientMessage clntMtsvMsgObj = new ClientMessage(rpcVersion, rpcMethodName, this.m_iConnectionId)
+            ++this.m_iMessageId;
+            ClientMessage clientMessage = new ClientMessage(rpcVersion, rpcMethodName, this.m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -99,10 +99,10 @@ namespace GenDaq.Api
                 }
             };
 
-            //The JsonRpcClient transfer the client's method call to the server:
-            string jsonMsg = CreateSendAndReceiveMsg(clntMtsvMsgObj);
+            // Transfers the client's method call to the server:
+            string jsonMsg = CreateSendAndReceiveMsg(clientMessage);
 
-            //The JsonRpcClient process the returned message:
+            // Processes the returned message:
             return ParseServerMessage(jsonMsg);
         }
     }

@@ -14,10 +14,10 @@ namespace GenDaq.Api
         /// </summary>
         public GhsReturnValue GetDiskSpace(out double total, out double available)
         {
-            // Each request takes the next value of m_iConnectionId, so every method call advances
+            // Each request takes the next value of m_iMessageId, so every method call advances
             // the counter by one, even when the call fails.
             var message = new ClientMessage("2.0", "DiskSpace",
-                ++this.m_iConnectionId)
+                ++this.m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -50,7 +50,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetSyncStatus(out GhsSyncStatus syncStatus)
         {
             var message = new ClientMessage("2.0", "GetSyncStatus",
-                ++this.m_iConnectionId)
+                ++this.m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -82,7 +82,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetSlotCount(out int slotCount)
         {
             var message = new ClientMessage("2.0", "GetSlotCount",
-                ++this.m_iConnectionId)
+                ++this.m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -109,7 +109,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetUserMode(out GhsUserMode userMode)
         {
             var message = new ClientMessage("2.0", "GetUserMode",
-                ++this.m_iConnectionId)
+                ++this.m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -140,7 +140,7 @@ namespace GenDaq.Api
         public GhsReturnValue SetUserMode(GhsUserMode userMode)
         {
             var message = new ClientMessage("2.0", "SetUserMode",
-                ++this.m_iConnectionId)
+                ++this.m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -150,9 +150,7 @@ namespace GenDaq.Api
 
             var serverMessage = this.CreateSendAndReceiveMsg(message);
 
-            var result = ParseServerMessage(serverMessage);
-
-            return result;
+            return ParseServerMessage(serverMessage);
         }
         #endregion
     }

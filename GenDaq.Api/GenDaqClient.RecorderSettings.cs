@@ -22,10 +22,10 @@ namespace GenDaq.Api
         /// <returns>GHSReturnValue.Ok if successful, otherwise see error codes.</returns>
         public GhsReturnValue GetChannelCount(char slotId, out int channelCount)
         {
-            // Every request pre-increments m_iConnectionId, giving each JSON-RPC 2.0 call a fresh
+            // Every request pre-increments m_iMessageId, giving each JSON-RPC 2.0 call a fresh
             // id; the counter is shared by all methods of this client.
             ClientMessage jsonClientMessage = new ClientMessage("2.0",
-                "GetChannelCount", ++m_iConnectionId)
+                "GetChannelCount", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -64,7 +64,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetSampleRate(char slotId, out double sampleRate)
         {
             ClientMessage jsonClientMessage = new ClientMessage("2.0",
-                "GetSampleRate", ++m_iConnectionId)
+                "GetSampleRate", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -100,7 +100,7 @@ namespace GenDaq.Api
             // The requested rate is sent as given; the card picks the nearest rate it supports, so
             // callers needing the actual value should read it back with GetSampleRate.
             ClientMessage jsonClientMessage = new ClientMessage("2.0",
-                "SetSampleRate", ++m_iConnectionId)
+                "SetSampleRate", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -126,7 +126,7 @@ namespace GenDaq.Api
             out GhsDigitalOutMode digitalOutMode)
         {
             ClientMessage jsonClientMessage = new ClientMessage("2.0",
-                "GetDigitalOutput", ++m_iConnectionId)
+                "GetDigitalOutput", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -162,7 +162,7 @@ namespace GenDaq.Api
             GhsDigitalOutMode digitalOutMode)
         {
             ClientMessage jsonClientMessage = new ClientMessage("2.0",
-                "SetDigitalOutput", ++m_iConnectionId)
+                "SetDigitalOutput", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -191,7 +191,7 @@ namespace GenDaq.Api
             // channelIndex is passed through unchecked; ranging it against GetChannelCount is left
             // to the server, which signals out-of-range through its status code.
             ClientMessage jsonClientMessage = new ClientMessage("2.0",
-                "GetChannelType", ++m_iConnectionId)
+                "GetChannelType", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {

@@ -18,9 +18,9 @@ namespace GenDaq.Api
         {
             string jsonVersion = "2.0";
             string method = "GetRecorderInformation";
-            // Each request takes the next value of m_iConnectionId as its JSON-RPC id, so
+            // Each request takes the next value of m_iMessageId as its JSON-RPC id, so
             // successive calls on this client carry distinct ids.
-            ClientMessage oMessageToSend = new ClientMessage(jsonVersion, method, ++m_iConnectionId)
+            ClientMessage oMessageToSend = new ClientMessage(jsonVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -57,7 +57,7 @@ namespace GenDaq.Api
         {
             string jsonVersion = "2.0";
             string method = "GetRecorderSalesType";
-            ClientMessage oMessageToSend = new ClientMessage(jsonVersion, method, ++m_iConnectionId)
+            ClientMessage oMessageToSend = new ClientMessage(jsonVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -83,7 +83,7 @@ namespace GenDaq.Api
         {
             string jsonVersion = "2.0";
             string method = "GetRecorderEnabled";
-            ClientMessage oMessageToSend = new ClientMessage(jsonVersion, method, ++m_iConnectionId)
+            ClientMessage oMessageToSend = new ClientMessage(jsonVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -110,7 +110,7 @@ namespace GenDaq.Api
         {
             string jsonVersion = "2.0";
             string method = "SetRecorderEnabled";
-            ClientMessage oMessageToSend = new ClientMessage(jsonVersion, method, ++m_iConnectionId)
+            ClientMessage oMessageToSend = new ClientMessage(jsonVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {

@@ -5,13 +5,12 @@ using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static GenDaq.Api.GenDaqClient;
 
 namespace GenDaq.Api
 {
     internal partial class GenDaqClient : IDisposable
     {
-        #region ISRM
+        #region Storage and recordings
         /// <summary>
         /// Reads which storage location is active on the acquisition system.
         /// </summary>
@@ -19,9 +18,9 @@ namespace GenDaq.Api
         {
             const string jsonRpcVersion = "2.0";
             const string methodName = "GetStorageLocation";
-            // Each request increments m_iConnectionId before sending, so every message in this
+            // Each request increments m_iMessageId before sending, so every message in this
             // class carries a new id; the counter is not guarded against concurrent calls.
-            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iConnectionId)
+            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -49,7 +48,7 @@ namespace GenDaq.Api
         {
             const string jsonRpcVersion = "2.0";
             const string methodName = "SetStorageLocation";
-            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iConnectionId)
+            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -64,7 +63,7 @@ namespace GenDaq.Api
         {
             const string jsonRpcVersion = "2.0";
             const string methodName = "GetRecordingName";
-            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iConnectionId)
+            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()                
             };
@@ -88,7 +87,7 @@ namespace GenDaq.Api
         {
             const string jsonRpcVersion = "2.0";
             const string methodName = "SetRecordingName";
-            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iConnectionId)
+            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -105,7 +104,7 @@ namespace GenDaq.Api
             const string jsonRpcVersion = "2.0";
             const string methodName = "DeleteLastRecording";
             // This request sends no parameters object, while the getters send an empty one.
-            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iConnectionId);
+            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iMessageId);
 
             var responseMessage = CreateSendAndReceiveMsg(clientMessage);
             return ParseServerMessage(responseMessage);
@@ -114,7 +113,7 @@ namespace GenDaq.Api
         {
             const string jsonRpcVersion = "2.0";
             const string methodName = "DeleteAllRecordings";
-            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iConnectionId);
+            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iMessageId);
 
             var responseMessage = CreateSendAndReceiveMsg(clientMessage);
             return ParseServerMessage(responseMessage);
@@ -126,7 +125,7 @@ namespace GenDaq.Api
         {
             const string jsonRpcVersion = "2.0";
             const string methodName = "GetHighLowRateStorageEnabled";
-            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iConnectionId)
+            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -156,7 +155,7 @@ namespace GenDaq.Api
         {
             const string jsonRpcVersion = "2.0";
             const string methodName = "SetHighLowRateStorageEnabled";
-            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iConnectionId)
+            var clientMessage = new ClientMessage(jsonRpcVersion, methodName, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {

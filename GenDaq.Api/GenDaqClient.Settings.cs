@@ -19,12 +19,12 @@ namespace GenDaq.Api
         {
             // The pre-increment gives every request a fresh number, so each call advances the
             // shared counter even if sending later fails.
-            var jsonMsg = new ClientMessage("2.0", "GetCurrentSettings", ++m_iConnectionId);
+            var jsonMsg = new ClientMessage("2.0", "GetCurrentSettings", ++m_iMessageId);
             var returnMsg = this.CreateSendAndReceiveMsg(jsonMsg);
-            var returnJson = this.ParseServerMessage(returnMsg);
+            var returnValue = this.ParseServerMessage(returnMsg);
             // Only an Ok status guarantees a result object; any other code leaves settings null
             // and is passed back unchanged.
-            if (returnJson == GhsReturnValue.Ok)
+            if (returnValue == GhsReturnValue.Ok)
             {
                 dynamic result = JObject.Parse(returnMsg);
                 // Size is read but never compared with the decoded length, so a mismatched Size
@@ -41,7 +41,7 @@ namespace GenDaq.Api
             else
             {
                 settings = null;
-                return returnJson;
+                return returnValue;
             }
             
         }
@@ -53,7 +53,7 @@ namespace GenDaq.Api
         {
             // A null settings array throws before anything is sent; an empty array sends an empty
             // blob with Size 0.
-            var jsonMsg = new ClientMessage("2.0", "SetCurrentSettings", ++m_iConnectionId)
+            var jsonMsg = new ClientMessage("2.0", "SetCurrentSettings", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -62,8 +62,7 @@ namespace GenDaq.Api
                 }
             };
             var returnMsg = this.CreateSendAndReceiveMsg(jsonMsg);
-            var returnJson = this.ParseServerMessage(returnMsg);
-            return returnJson;
+            return this.ParseServerMessage(returnMsg);
         }
 
         /// <summary>
@@ -73,10 +72,9 @@ namespace GenDaq.Api
         {
             // Stores the settings currently running so that ApplyPersistedSettings can later
             // restore them.
-            var jsonMsg = new ClientMessage("2.0", "PersistCurrentSettings", ++m_iConnectionId);
+            var jsonMsg = new ClientMessage("2.0", "PersistCurrentSettings", ++m_iMessageId);
             var returnMsg = this.CreateSendAndReceiveMsg(jsonMsg);
-            var returnJson = this.ParseServerMessage(returnMsg);
-            return returnJson;
+            return this.ParseServerMessage(returnMsg);
         }
 
         /// <summary>
@@ -84,10 +82,9 @@ namespace GenDaq.Api
         /// </summary>
         public GhsReturnValue ApplyPersistedSettings()
         {
-            var jsonMsg = new ClientMessage("2.0", "ApplyPersistedSettings", ++m_iConnectionId);
+            var jsonMsg = new ClientMessage("2.0", "ApplyPersistedSettings", ++m_iMessageId);
             var returnMsg = this.CreateSendAndReceiveMsg(jsonMsg);
-            var returnJson = this.ParseServerMessage(returnMsg);
-            return returnJson;
+            return this.ParseServerMessage(returnMsg);
         }
 
         /// <summary>
@@ -97,13 +94,13 @@ namespace GenDaq.Api
         {
             // An empty parameter object is attached here, unlike GetCurrentSettings, which sends
             // none.
-            var jsonMsg = new ClientMessage("2.0", "GetPersistedConfigurationId", ++m_iConnectionId)
+            var jsonMsg = new ClientMessage("2.0", "GetPersistedConfigurationId", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
             var returnMsg = this.CreateSendAndReceiveMsg(jsonMsg);
-            var returnJson = this.ParseServerMessage(returnMsg);
-            if (returnJson == GhsReturnValue.Ok)
+            var returnValue = this.ParseServerMessage(returnMsg);
+            if (returnValue == GhsReturnValue.Ok)
             {
                 dynamic result = JObject.Parse(returnMsg);
                 // The dynamic value is converted to int at run time; a missing or non-numeric
@@ -116,7 +113,7 @@ namespace GenDaq.Api
                 // Zero is only a placeholder for a failed call; check the returned status before
                 // using the ID.
                 configurationId = 0;
-                return returnJson;
+                return returnValue;
             }
         }
 
@@ -127,7 +124,7 @@ namespace GenDaq.Api
         {
             // Only selects which configuration is persisted; ApplyPersistedSettings is needed to
             // run it.
-            var jsonMsg = new ClientMessage("2.0", "SetPersistedConfiguration", ++m_iConnectionId)
+            var jsonMsg = new ClientMessage("2.0", "SetPersistedConfiguration", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -135,8 +132,7 @@ namespace GenDaq.Api
                 }
             };
             var returnMsg = this.CreateSendAndReceiveMsg(jsonMsg);
-            var returnJson = this.ParseServerMessage(returnMsg);
-            return returnJson;
+            return this.ParseServerMessage(returnMsg);
         }
 
         /// <summary>
@@ -145,13 +141,13 @@ namespace GenDaq.Api
         /// <param name="configurationId">configuration ID</param>
         public GhsReturnValue GetCurrentConfigurationId(out int configurationId)
         {
-            var jsonMsg = new ClientMessage("2.0", "GetCurrentConfigurationId", ++m_iConnectionId)
+            var jsonMsg = new ClientMessage("2.0", "GetCurrentConfigurationId", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
             var returnMsg = this.CreateSendAndReceiveMsg(jsonMsg);
-            var returnJson = this.ParseServerMessage(returnMsg);
-            if (returnJson == GhsReturnValue.Ok)
+            var returnValue = this.ParseServerMessage(returnMsg);
+            if (returnValue == GhsReturnValue.Ok)
             {
                 dynamic result = JObject.Parse(returnMsg);
                 configurationId = result.result.ConfigurationId;
@@ -161,7 +157,7 @@ namespace GenDaq.Api
             {
                 // As with the persisted ID, zero here means the call failed, not configuration 0.
                 configurationId = 0;
-                return returnJson;
+                return returnValue;
             }
         }
 
@@ -171,7 +167,7 @@ namespace GenDaq.Api
         /// <param name="configurationId">Configuration Id</param>
         public GhsReturnValue ApplyConfiguration(int configurationId)
         {
-            var jsonMsg = new ClientMessage("2.0", "ApplyConfiguration", ++m_iConnectionId)
+            var jsonMsg = new ClientMessage("2.0", "ApplyConfiguration", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -179,8 +175,7 @@ namespace GenDaq.Api
                 }
             };
             var returnMsg = this.CreateSendAndReceiveMsg(jsonMsg);
-            var returnJson = this.ParseServerMessage(returnMsg);
-            return returnJson;
+            return this.ParseServerMessage(returnMsg);
         }
         #endregion
     }

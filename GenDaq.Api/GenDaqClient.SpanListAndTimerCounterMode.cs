@@ -15,14 +15,14 @@ namespace GenDaq.Api
         /// </summary>
         public GhsReturnValue GetAvailableSpanList(char slotId, int channelIndex, out int numberOfSelections, out double[] values)
         {
-            var msg = new ClientMessage("2.0", "GetAvailableSpanList", ++m_iConnectionId) { MessageParams = new ClientMessageParams { ChannelIndex = channelIndex, SlotId = slotId.ToString() } };
-            var rxIpc = CreateSendAndReceiveMsg(msg);
-            var ghsReturnValue = ParseServerMessage(rxIpc);
+            var msg = new ClientMessage("2.0", "GetAvailableSpanList", ++m_iMessageId) { MessageParams = new ClientMessageParams { ChannelIndex = channelIndex, SlotId = slotId.ToString() } };
+            var rxString = CreateSendAndReceiveMsg(msg);
+            var ghsReturnValue = ParseServerMessage(rxString);
             if (ghsReturnValue == GhsReturnValue.Ok)
             {
                 // Parsed again as dynamic only after ParseServerMessage reported Ok, so the result
                 // fields can be read by name.
-                dynamic rxMsg = JObject.Parse(rxIpc);
+                dynamic rxMsg = JObject.Parse(rxString);
                 numberOfSelections = rxMsg.result.NumberOfSelections;
                 // The array is sized from NumberOfSelections, not from the length of Values; a
                 // reply whose Values is shorter than that count fails on indexing.
@@ -43,18 +43,17 @@ namespace GenDaq.Api
         public GhsReturnValue GetTimerCounterMinimumPulseWidth(char slotId, int channelIndex,
             out GhsTimerCounterDeBouncerFilterTime minimumPulseWidth)
         {
-            // Each request takes a fresh id by pre-incrementing m_iConnectionId, so the first
+            // Each request takes a fresh id by pre-incrementing m_iMessageId, so the first
             // request of a connection uses the value after the increment.
-            var msg = new ClientMessage("2.0", "GetTimerCounterMinimumPulseWidth", ++m_iConnectionId)
+            var msg = new ClientMessage("2.0", "GetTimerCounterMinimumPulseWidth", ++m_iMessageId)
                 { MessageParams = new ClientMessageParams { SlotId = slotId.ToString(), ChannelIndex = channelIndex } };
-            var rxIpc = CreateSendAndReceiveMsg(msg);
-            var ghsReturnValue = ParseServerMessage(rxIpc);
+            var rxString = CreateSendAndReceiveMsg(msg);
+            var ghsReturnValue = ParseServerMessage(rxString);
             if (ghsReturnValue == GhsReturnValue.Ok)
             {
-                dynamic rxMsg = JObject.Parse(rxIpc);
+                dynamic rxMsg = JObject.Parse(rxString);
                 minimumPulseWidth = rxMsg.result.MinimumPulseWidth;
-                var returnValue = rxMsg.result.GHSReturnValue;
-                return returnValue;
+                return rxMsg.result.GHSReturnValue;
             }
             // Fallback when the request fails; the caller must rely on the returned status, not on
             // this value.
@@ -65,7 +64,7 @@ namespace GenDaq.Api
         public GhsReturnValue SetTimerCounterMinimumPulseWidth(char slotId, int channelIndex,
             GhsTimerCounterDeBouncerFilterTime minimumPulseWidth)
         {
-            var msg = new ClientMessage("2.0", "SetTimerCounterMinimumPulseWidth", ++m_iConnectionId)
+            var msg = new ClientMessage("2.0", "SetTimerCounterMinimumPulseWidth", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -74,25 +73,23 @@ namespace GenDaq.Api
                     MinimumPulseWidth = minimumPulseWidth
                 }
             };
-            var rxIpc = CreateSendAndReceiveMsg(msg);
+            var rxString = CreateSendAndReceiveMsg(msg);
             // Set calls read no result body; the parsed status alone is returned.
-            var returnValue = ParseServerMessage(rxIpc);
-            return returnValue;
+            return ParseServerMessage(rxString);
         }
 
         public GhsReturnValue GetTimerCounterMode(char slotId, int channelIndex,
             out GhsTimerCounterMode timerCounterMode)
         {
-            var msg = new ClientMessage("2.0", "GetTimerCounterMode", ++m_iConnectionId)
+            var msg = new ClientMessage("2.0", "GetTimerCounterMode", ++m_iMessageId)
                 { MessageParams = new ClientMessageParams { SlotId = slotId.ToString(), ChannelIndex = channelIndex } };
-            var rxIpc = CreateSendAndReceiveMsg(msg);
-            var ghsReturnValue = ParseServerMessage(rxIpc);
+            var rxString = CreateSendAndReceiveMsg(msg);
+            var ghsReturnValue = ParseServerMessage(rxString);
             if (ghsReturnValue == GhsReturnValue.Ok)
             {
-                dynamic rxMsg = JObject.Parse(rxIpc);
+                dynamic rxMsg = JObject.Parse(rxString);
                 timerCounterMode = rxMsg.result.TimerCounterMode;
-                var returnValue = rxMsg.result.GHSReturnValue;
-                return returnValue;
+                return rxMsg.result.GHSReturnValue;
             }
             // Fallback when the request fails; it is a valid mode, so it cannot signal the failure
             // by itself.
@@ -102,7 +99,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue SetTimerCounterMode(char slotId, int channelIndex, GhsTimerCounterMode timerCounterMode)
         {
-            var msg = new ClientMessage("2.0", "SetTimerCounterMode", ++m_iConnectionId)
+            var msg = new ClientMessage("2.0", "SetTimerCounterMode", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -111,9 +108,8 @@ namespace GenDaq.Api
                     TimerCounterMode = timerCounterMode
                 }
             };
-            var rxIpc = CreateSendAndReceiveMsg(msg);
-            var returnValue = ParseServerMessage(rxIpc);
-            return returnValue;
+            var rxString = CreateSendAndReceiveMsg(msg);
+            return ParseServerMessage(rxString);
         }
     }
 }

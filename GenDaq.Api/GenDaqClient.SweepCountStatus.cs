@@ -17,7 +17,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetSweepCountStatus(char slotId,
             out bool sweepCountStatus)
         {
-            var rpcRequest = new ClientMessage("2.0", "GetSweepCountStatus", ++m_iConnectionId)
+            var rpcRequest = new ClientMessage("2.0", "GetSweepCountStatus", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -42,8 +42,7 @@ namespace GenDaq.Api
                 sweepCountStatus = data["result"]["SweepCountStatus"];
                 // The device's own return value inside "result" replaces the parsed Ok, so a call
                 // can report a device-side failure even when the RPC itself succeeded.
-                GhsReturnValue tempGhsRetVal = data["result"]["GHSReturnValue"];
-                return tempGhsRetVal;
+                return data["result"]["GHSReturnValue"];
             }
 
             return ghsRetVal;
@@ -52,7 +51,7 @@ namespace GenDaq.Api
         public GhsReturnValue SetSweepCountStatus(char slotId,
             bool sweepCountStatus)
         {
-            var rpcRequest = new ClientMessage("2.0", "SetSweepCountStatus", ++m_iConnectionId)
+            var rpcRequest = new ClientMessage("2.0", "SetSweepCountStatus", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {

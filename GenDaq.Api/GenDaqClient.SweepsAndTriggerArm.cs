@@ -28,7 +28,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "GetNumberOfSweeps",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -75,7 +75,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "SetNumberOfSweeps",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -104,7 +104,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "GetTriggerPosition",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -145,7 +145,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "SetTriggerPosition",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -175,7 +175,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "GetSweepStretchEnabled",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -221,7 +221,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "SetSweepStretchEnabled",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -249,7 +249,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "GetTriggerArmEnabled",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -286,7 +286,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "SetTriggerArmEnabled",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -313,7 +313,7 @@ namespace GenDaq.Api
             var clientMessage = new ClientMessage(
                 jsonrpc: "2.0",
                 method: "TriggerArm",
-                id: ++m_iConnectionId)
+                id: ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };

@@ -18,9 +18,9 @@ namespace GenDaq.Api
         /// </summary>
         public GhsReturnValue GetTechnicalUnits(char slotId, int channelIndex, out string units, out double multiplier, out double offset)
         {
-            // Each call increments m_iConnectionId before sending, so every request carries a new
+            // Each call increments m_iMessageId before sending, so every request carries a new
             // number even if the call later fails.
-            ClientMessage m_MsgToServer = new ClientMessage("2.0", "GetTechnicalUnits", ++m_iConnectionId)
+            ClientMessage msgToServer = new ClientMessage("2.0", "GetTechnicalUnits", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -28,11 +28,11 @@ namespace GenDaq.Api
                     ChannelIndex = channelIndex
                 }
             };
-            string sMsgFromServer = CreateSendAndReceiveMsg(m_MsgToServer);
+            string sMsgFromServer = CreateSendAndReceiveMsg(msgToServer);
 
-            GhsReturnValue retrunValueInfo = ParseServerMessage(sMsgFromServer);
+            GhsReturnValue returnValue = ParseServerMessage(sMsgFromServer);
 
-            if (retrunValueInfo == GhsReturnValue.Ok)
+            if (returnValue == GhsReturnValue.Ok)
             {
                 // The reply is parsed a second time as dynamic JSON only after Ok, because the
                 // result fields are present only in a successful reply.
@@ -47,7 +47,7 @@ namespace GenDaq.Api
             units = "";
             multiplier = 0;
             offset = 0;
-            return retrunValueInfo;
+            return returnValue;
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace GenDaq.Api
         /// </summary>
         public GhsReturnValue SetTechnicalUnits(char slotId, int channelIndex, string units, double multiplier, double offset)
         {
-            ClientMessage m_MsgToServer = new ClientMessage("2.0", "SetTechnicalUnits", ++m_iConnectionId)
+            ClientMessage msgToServer = new ClientMessage("2.0", "SetTechnicalUnits", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -67,7 +67,7 @@ namespace GenDaq.Api
                     Offset = offset
                 }
             };
-            string sMsgFromServer = CreateSendAndReceiveMsg(m_MsgToServer);
+            string sMsgFromServer = CreateSendAndReceiveMsg(msgToServer);
 
             return ParseServerMessage(sMsgFromServer);
         }
@@ -75,7 +75,7 @@ namespace GenDaq.Api
         #region --- Auto Range ---
         public GhsReturnValue GetAutoRange(char slotId, int channelIndex, out GhsEnableDisable autoRangeEnabled, out double autoRangeTime)
         {
-            ClientMessage m_MsgToServer = new ClientMessage("2.0", "GetAutoRange", ++m_iConnectionId)
+            ClientMessage msgToServer = new ClientMessage("2.0", "GetAutoRange", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -83,11 +83,11 @@ namespace GenDaq.Api
                     ChannelIndex = channelIndex
                 }
             };
-            string sMsgFromServer = CreateSendAndReceiveMsg(m_MsgToServer);
+            string sMsgFromServer = CreateSendAndReceiveMsg(msgToServer);
 
-            GhsReturnValue retrunValueInfo = ParseServerMessage(sMsgFromServer);
+            GhsReturnValue returnValue = ParseServerMessage(sMsgFromServer);
 
-            if (retrunValueInfo == GhsReturnValue.Ok)
+            if (returnValue == GhsReturnValue.Ok)
             {
                 dynamic Msg = JObject.Parse(sMsgFromServer);
                 // The dynamic value is converted to GhsEnableDisable at run time; a result field
@@ -101,12 +101,12 @@ namespace GenDaq.Api
             // not show whether the call succeeded.
             autoRangeEnabled = GhsEnableDisable.Disable;
             autoRangeTime = 0;
-            return retrunValueInfo;
+            return returnValue;
         }
 
         public GhsReturnValue SetAutoRange(char slotId, int channelIndex, GhsEnableDisable autoRangeEnabled, double autoRangeTime)
         {
-            ClientMessage m_MsgToServer = new ClientMessage("2.0", "SetAutoRange", ++m_iConnectionId)
+            ClientMessage msgToServer = new ClientMessage("2.0", "SetAutoRange", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -116,7 +116,7 @@ namespace GenDaq.Api
                     AutoRangeTime = autoRangeTime
                 }
             };
-            string sMsgFromServer = CreateSendAndReceiveMsg(m_MsgToServer);
+            string sMsgFromServer = CreateSendAndReceiveMsg(msgToServer);
 
             return ParseServerMessage(sMsgFromServer);
         }
@@ -132,7 +132,7 @@ namespace GenDaq.Api
         {
             // The auto-range time is sent with this command, so it can differ from the time stored
             // through SetAutoRange.
-            ClientMessage m_MsgToServer = new ClientMessage("2.0", "AutoRangeNow", ++m_iConnectionId)
+            ClientMessage msgToServer = new ClientMessage("2.0", "AutoRangeNow", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -141,7 +141,7 @@ namespace GenDaq.Api
                     AutoRangeTime = autoRangeTime
                 }
             };
-            string sMsgFromServer = CreateSendAndReceiveMsg(m_MsgToServer);
+            string sMsgFromServer = CreateSendAndReceiveMsg(msgToServer);
 
             return ParseServerMessage(sMsgFromServer);
         }

@@ -31,13 +31,13 @@ namespace GenDaq.Api
         {
             // Every request in this class sends this same fixed string as the first constructor
             // argument.
-            var message = "2.0";
+            var jsonRpcVersion = "2.0";
             var method = nameof(GetTimerCounterPulsesPerRotation);
 
             // The method name is taken from the C# method via nameof, so renaming this method also
             // renames the request the system receives. Only a name the system recognises will
             // work.
-            var clientObj = new ClientMessage(message, method, ++m_iConnectionId)
+            var clientObj = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -88,12 +88,12 @@ namespace GenDaq.Api
             int channelIndex,
             double pulsesPerRotation)
         {
-            var message = "2.0";
+            var jsonRpcVersion = "2.0";
             var method = nameof(SetTimerCounterPulsesPerRotation);
 
             // The value goes to the system unchanged. No range or sign check is made here, so any
             // rejection comes back only as the returned status.
-            var clientObj = new ClientMessage(message, method, ++m_iConnectionId)
+            var clientObj = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -125,10 +125,10 @@ namespace GenDaq.Api
             int channelIndex,
             out double gateTime)
         {
-            var message = "2.0";
+            var jsonRpcVersion = "2.0";
             var method = nameof(GetTimerCounterGateTime);
 
-            var clientObj = new ClientMessage(message, method, ++m_iConnectionId)
+            var clientObj = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -174,12 +174,12 @@ namespace GenDaq.Api
             int channelIndex,
             double gateTime)
         {
-            var message = "2.0";
+            var jsonRpcVersion = "2.0";
             var method = nameof(SetTimerCounterGateTime);
 
             // The request carries only the slot, the channel and the new gate time. Reading the
             // value back is a separate request with its own number.
-            var clientObj = new ClientMessage(message, method, ++m_iConnectionId)
+            var clientObj = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -213,10 +213,10 @@ namespace GenDaq.Api
             out double lowerValue, 
             out double upperValue)
         {
-            var message = "2.0";
+            var jsonRpcVersion = "2.0";
             var method = nameof(GetTimerCounterRange);
 
-            var clientObj = new ClientMessage(message, method, ++m_iConnectionId)
+            var clientObj = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -265,12 +265,12 @@ namespace GenDaq.Api
             double lowerValue, 
             double upperValue)
         {
-            var message = "2.0";
+            var jsonRpcVersion = "2.0";
             var method = nameof(SetTimerCounterRange);
 
             // Lower and upper are sent as given. Nothing here checks that lower is below upper, so
             // that rule is left to the system's status code.
-            var clientObj = new ClientMessage(message, method, ++m_iConnectionId)
+            var clientObj = new ClientMessage(jsonRpcVersion, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {

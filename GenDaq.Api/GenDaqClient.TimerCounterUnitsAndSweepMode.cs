@@ -18,9 +18,9 @@ namespace GenDaq.Api
             , out double multiplier 
             , out double offset)
         {
-            // Pre-incrementing m_iConnectionId gives every request a new id; the increment is not
+            // Pre-incrementing m_iMessageId gives every request a new id; the increment is not
             // atomic, so concurrent calls on one client can reuse an id.
-            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "GetTimerCounterTechnicalUnits", ++m_iConnectionId)
+            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "GetTimerCounterTechnicalUnits", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -28,8 +28,8 @@ namespace GenDaq.Api
                     ChannelIndex = channelIndex,
                 }
             });
-            GhsReturnValue gHSReturnValue = ParseServerMessage(jsonRPCReturn);
-            if (gHSReturnValue == GhsReturnValue.Ok)
+            GhsReturnValue returnValue = ParseServerMessage(jsonRPCReturn);
+            if (returnValue == GhsReturnValue.Ok)
             {
                 // The reply is parsed a second time as dynamic so the result fields can be read by
                 // name; a missing field surfaces only at run time, when it is converted to the out
@@ -48,7 +48,7 @@ namespace GenDaq.Api
                 multiplier = 0;
                 offset = 0;
             }
-            return gHSReturnValue;
+            return returnValue;
 
         }
 
@@ -62,7 +62,7 @@ namespace GenDaq.Api
             , double multiplier
             , double offset)
         {
-            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "SetTimerCounterTechnicalUnits", ++m_iConnectionId)
+            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "SetTimerCounterTechnicalUnits", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -74,22 +74,21 @@ namespace GenDaq.Api
                 }
             });
 
-            GhsReturnValue gHSReturnValue = ParseServerMessage(jsonRPCReturn);
-            return gHSReturnValue;
+            return ParseServerMessage(jsonRPCReturn);
 
         }
 
         public GhsReturnValue GetSweepRecordingMode(char slotId, out GhsSweepRecordingMode sweepMode)
         {
-            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "GetSweepRecordingMode", ++m_iConnectionId)
+            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "GetSweepRecordingMode", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
                     SlotId = slotId.ToString(),
                 }
             });
-            GhsReturnValue gHSReturnValue = ParseServerMessage(jsonRPCReturn);
-            if (gHSReturnValue == GhsReturnValue.Ok)
+            GhsReturnValue returnValue = ParseServerMessage(jsonRPCReturn);
+            if (returnValue == GhsReturnValue.Ok)
             {
                 dynamic parsedResult = JObject.Parse(jsonRPCReturn);
                 sweepMode = parsedResult.result.SweepMode;
@@ -101,13 +100,13 @@ namespace GenDaq.Api
                 // a real setting.
                 sweepMode = GhsSweepRecordingMode.Reserved;
             }
-            return gHSReturnValue;
+            return returnValue;
         }
 
         public GhsReturnValue SetSweepRecordingMode(char slotId, GhsSweepRecordingMode sweepMode)
         {
             string jsonRPCReturn = CreateSendAndReceiveMsg(
-                new ClientMessage("2.0", "SetSweepRecordingMode", ++m_iConnectionId)
+                new ClientMessage("2.0", "SetSweepRecordingMode", ++m_iMessageId)
                 {
                     MessageParams = new ClientMessageParams()
                     {
@@ -116,8 +115,7 @@ namespace GenDaq.Api
                     }
                 }
             );
-            GhsReturnValue gHSReturnValue = ParseServerMessage(jsonRPCReturn);
-            return gHSReturnValue;
+            return ParseServerMessage(jsonRPCReturn);
 
         }
         /// <summary>
@@ -126,15 +124,15 @@ namespace GenDaq.Api
         /// </summary>
         public GhsReturnValue GetSweepLength(char slotId, out long sweepLength)
         {
-            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "GetSweepLength", ++m_iConnectionId)
+            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "GetSweepLength", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
                     SlotId = slotId.ToString(),
                 }
             });
-            GhsReturnValue gHSReturnValue = ParseServerMessage(jsonRPCReturn);
-            if (gHSReturnValue == GhsReturnValue.Ok)
+            GhsReturnValue returnValue = ParseServerMessage(jsonRPCReturn);
+            if (returnValue == GhsReturnValue.Ok)
             {
                 dynamic parsedResult = JObject.Parse(jsonRPCReturn);
                 sweepLength = parsedResult.result.SweepLength;
@@ -144,11 +142,11 @@ namespace GenDaq.Api
             {
                 sweepLength = 0;
             }
-            return gHSReturnValue;
+            return returnValue;
         }
         public GhsReturnValue SetSweepLength(char slotId, long sweepLength)
         {
-            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "SetSweepLength", ++m_iConnectionId)
+            string jsonRPCReturn = CreateSendAndReceiveMsg(new ClientMessage("2.0", "SetSweepLength", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -156,8 +154,7 @@ namespace GenDaq.Api
                     SweepLength = sweepLength,
                 }
             });
-            GhsReturnValue gHSReturnValue = ParseServerMessage(jsonRPCReturn);
-            return gHSReturnValue;
+            return ParseServerMessage(jsonRPCReturn);
 
         }
 

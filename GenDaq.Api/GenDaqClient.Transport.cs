@@ -31,7 +31,7 @@ namespace GenDaq.Api
             const string method = nameof(GetScalarInfo);
             // Every request gets a fresh id from the shared counter; the increment is outside the
             // send lock.
-            var clientMessage = new ClientMessage(jsonrpc, method, ++m_iConnectionId)
+            var clientMessage = new ClientMessage(jsonrpc, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -96,12 +96,12 @@ namespace GenDaq.Api
                 var headerArray = new byte[8];
                 // The request body is sent NUL-terminated; the header length below counts that
                 // terminator, and ReceiveServerMessage drops the matching last byte of each reply.
-                const string msgNullValueHandlingIsIgnore = "\0";
+                const string msgTerminator = "\0";
                 var msgSerialized = JsonConvert.SerializeObject(clientMsg, Formatting.None,
                                 new JsonSerializerSettings
                                 {
                                     NullValueHandling = NullValueHandling.Ignore
-                                }) + msgNullValueHandlingIsIgnore;
+                                }) + msgTerminator;
 
                 var msgArray = Encoding.ASCII.GetBytes(msgSerialized);
                 var pheader = new ClientPacketHeader(msgArray.Length, 1195638785);
@@ -277,7 +277,7 @@ namespace GenDaq.Api
         {
             const string jsonrpc = "2.0";
             const string method = "GetStartDataRecordingMethod";
-            var clientMessage = new ClientMessage(jsonrpc, method, ++m_iConnectionId)
+            var clientMessage = new ClientMessage(jsonrpc, method, ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };

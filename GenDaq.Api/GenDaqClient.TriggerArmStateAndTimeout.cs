@@ -15,7 +15,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetTriggerArmState(out GhsTriggerArmState state)
         {
             // Create a message object with method and parameters.
-            ClientMessage request = new ClientMessage("2.0", "GetTriggerArmState", ++m_iConnectionId)
+            ClientMessage request = new ClientMessage("2.0", "GetTriggerArmState", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -57,7 +57,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetSweepTriggerMode(char slotId, out GhsSweepTriggerMode mode)
         {
             // Create a message object with method and parameters.
-            ClientMessage request = new ClientMessage("2.0", "GetSweepTriggerMode", ++m_iConnectionId)
+            ClientMessage request = new ClientMessage("2.0", "GetSweepTriggerMode", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -98,7 +98,7 @@ namespace GenDaq.Api
 		public GhsReturnValue SetSweepTriggerMode(char slotId, GhsSweepTriggerMode mode)
         {
             // Create a message object with method and parameters.
-            ClientMessage request = new ClientMessage("2.0", "SetSweepTriggerMode", ++m_iConnectionId)
+            ClientMessage request = new ClientMessage("2.0", "SetSweepTriggerMode", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -121,7 +121,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetTimeoutTriggerEnabled(out bool enabled)
         {
             // Create a message object with method and parameters.
-            ClientMessage request = new ClientMessage("2.0", "GetTimeoutTriggerEnabled", ++m_iConnectionId)
+            ClientMessage request = new ClientMessage("2.0", "GetTimeoutTriggerEnabled", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -159,7 +159,7 @@ namespace GenDaq.Api
         public GhsReturnValue SetTimeoutTriggerEnabled(bool enabled)
         {
             // Create a message object with method and parameters.
-            ClientMessage request = new ClientMessage("2.0", "SetTimeoutTriggerEnabled", ++m_iConnectionId)
+            ClientMessage request = new ClientMessage("2.0", "SetTimeoutTriggerEnabled", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {
@@ -181,7 +181,7 @@ namespace GenDaq.Api
         public GhsReturnValue GetTimeoutTriggerTime(out double time)
         {
             // Create a message object with method and parameters.
-            ClientMessage request = new ClientMessage("2.0", "GetTimeoutTriggerTime", ++m_iConnectionId)
+            ClientMessage request = new ClientMessage("2.0", "GetTimeoutTriggerTime", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
             };
@@ -217,7 +217,7 @@ namespace GenDaq.Api
         public GhsReturnValue SetTimeoutTriggerTime(double time)
         {
             // Create a message object with method and parameters.
-            ClientMessage request = new ClientMessage("2.0", "SetTimeoutTriggerTime", ++m_iConnectionId)
+            ClientMessage request = new ClientMessage("2.0", "SetTimeoutTriggerTime", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams()
                 {

@@ -18,25 +18,25 @@ namespace GenDaq.Api
         public GhsReturnValue GetStopDataRecording(out GhsStopDataRecording stopDataRecording)
         {
             string sJSonVer = "2.0";
-            string sJSonId = "GetStopDataRecordingMethod";
-            string sJSonRequest;
+            string sJSonMethod = "GetStopDataRecordingMethod";
+            string sJSonResponse;
             ClientMessage objClientMessage;
             GhsReturnValue errorVal;
 
             // Create client message + raise JSON request ID property
-            m_iConnectionId++;
-            objClientMessage = new ClientMessage(sJSonVer, sJSonId, m_iConnectionId);
+            m_iMessageId++;
+            objClientMessage = new ClientMessage(sJSonVer, sJSonMethod, m_iMessageId);
             objClientMessage.MessageParams = new ClientMessageParams();
 
             // Serialize the model to a JSON string as approprietly escaped JSON string. 
-            sJSonRequest = this.CreateSendAndReceiveMsg(objClientMessage);
+            sJSonResponse = this.CreateSendAndReceiveMsg(objClientMessage);
 
             //Sends a request, then parse server message
-            errorVal = this.ParseServerMessage(sJSonRequest);
+            errorVal = this.ParseServerMessage(sJSonResponse);
 
             if (errorVal == GhsReturnValue.Ok)
             {
-                dynamic obj = JObject.Parse(sJSonRequest);
+                dynamic obj = JObject.Parse(sJSonResponse);
 
                 // The dynamic value is converted to the enum at runtime; a number or name the enum
                 // cannot take throws here instead of returning an error code.
@@ -65,29 +65,29 @@ namespace GenDaq.Api
         public GhsReturnValue GetNumberOfMainframeSweeps(char slotId, out int numberOfMainFrameSweeps)
         {
             string sJSonVer = "2.0";
-            string sJSonId = "GetNumberOfMainframeSweeps";
-            string sJSonRequest;
+            string sJSonMethod = "GetNumberOfMainframeSweeps";
+            string sJSonResponse;
             ClientMessage objClientMessage;
             GhsReturnValue errorVal;
 
             // Create client message + raise JSON request ID property
-            m_iConnectionId++;
+            m_iMessageId++;
             // The ID is raised before every request, so each message carries a distinct ID on this
             // connection; the ID is shared by all methods of the client.
-            objClientMessage = new ClientMessage(sJSonVer, sJSonId, m_iConnectionId);
+            objClientMessage = new ClientMessage(sJSonVer, sJSonMethod, m_iMessageId);
             // The slotId argument is never put into the parameters, so the request is the same for
             // every slot.
             objClientMessage.MessageParams = new ClientMessageParams();
 
             // Serialize the model to a JSON string as approprietly escaped JSON string. 
-            sJSonRequest = this.CreateSendAndReceiveMsg(objClientMessage);
+            sJSonResponse = this.CreateSendAndReceiveMsg(objClientMessage);
 
             //Sends a request, then parse server message
-            errorVal = this.ParseServerMessage(sJSonRequest);
+            errorVal = this.ParseServerMessage(sJSonResponse);
 
             if (errorVal == GhsReturnValue.Ok)
             {
-                dynamic obj = JObject.Parse(sJSonRequest);
+                dynamic obj = JObject.Parse(sJSonResponse);
 
                 // Count is converted from the JSON token to int; a missing Count or one outside
                 // the int range throws rather than returning an error code.
@@ -114,25 +114,25 @@ namespace GenDaq.Api
         public GhsReturnValue GetExternalTriggerEnableEdge(out GhsExternalTriggerInMode externalTriggerMode)
         {
             string sJSonVer = "2.0";
-            string sJSonId = "GetExternalTriggerMode";
-            string sJSonRequest;
+            string sJSonMethod = "GetExternalTriggerMode";
+            string sJSonResponse;
             ClientMessage objClientMessage;
             GhsReturnValue errorVal;
 
             // Create client message + raise JSON request ID property
-            m_iConnectionId++;
-            objClientMessage = new ClientMessage(sJSonVer, sJSonId, m_iConnectionId);
+            m_iMessageId++;
+            objClientMessage = new ClientMessage(sJSonVer, sJSonMethod, m_iMessageId);
             objClientMessage.MessageParams = new ClientMessageParams();
 
             // Serialize the model to a JSON string as approprietly escaped JSON string. 
-            sJSonRequest = this.CreateSendAndReceiveMsg(objClientMessage);
+            sJSonResponse = this.CreateSendAndReceiveMsg(objClientMessage);
 
             //Sends a request, then parse server message
-            errorVal = this.ParseServerMessage(sJSonRequest);
+            errorVal = this.ParseServerMessage(sJSonResponse);
 
             if (errorVal == GhsReturnValue.Ok)
             {
-                dynamic obj = JObject.Parse(sJSonRequest);
+                dynamic obj = JObject.Parse(sJSonResponse);
 
                 // Mode must map onto GhsExternalTriggerInMode; an unmapped value throws during the
                 // dynamic conversion.
@@ -155,14 +155,14 @@ namespace GenDaq.Api
         public GhsReturnValue SetExternalTriggerEnableEdge(GhsExternalTriggerInMode externalTriggerInMode)
         {
             string sJSonVer = "2.0";
-            string sJSonId = "SetExternalTriggerMode";
-            string sJSonRequest;
+            string sJSonMethod = "SetExternalTriggerMode";
+            string sJSonResponse;
             ClientMessage objClientMessage;
 
             // Create client message + raise JSON request ID property
-            m_iConnectionId++;
-            objClientMessage = new ClientMessage(sJSonVer, sJSonId,
-                                                 m_iConnectionId);
+            m_iMessageId++;
+            objClientMessage = new ClientMessage(sJSonVer, sJSonMethod,
+                                                 m_iMessageId);
             // Only ExternalTriggerInMode is set, so all other parameters are left at their
             // defaults in the serialized request.
             objClientMessage.MessageParams = new ClientMessageParams
@@ -171,11 +171,11 @@ namespace GenDaq.Api
             };
 
             // Serialize the model to a JSON string as approprietly escaped JSON string. 
-            sJSonRequest = this.CreateSendAndReceiveMsg(objClientMessage);
+            sJSonResponse = this.CreateSendAndReceiveMsg(objClientMessage);
 
             // No result body is read; the setter reports only what ParseServerMessage derives from
             // the reply, not a GHSReturnValue field inside the result.
-            return ParseServerMessage(sJSonRequest);
+            return ParseServerMessage(sJSonResponse);
         }
         #endregion
 
@@ -189,25 +189,25 @@ namespace GenDaq.Api
         public GhsReturnValue GetExternalTriggerPulseWidth(out GhsDeBounceFilterTime deBounceFilterTime)
         {
             string sJSonVer = "2.0";
-            string sJSonId = "GetDebounceFilterTime";
-            string sJSonRequest;
+            string sJSonMethod = "GetDebounceFilterTime";
+            string sJSonResponse;
             ClientMessage objClientMessage;
             GhsReturnValue errorVal;
 
             // Create client message + raise JSON request ID property
-            m_iConnectionId++;
-            objClientMessage = new ClientMessage(sJSonVer, sJSonId, m_iConnectionId);
+            m_iMessageId++;
+            objClientMessage = new ClientMessage(sJSonVer, sJSonMethod, m_iMessageId);
             objClientMessage.MessageParams = new ClientMessageParams();
 
             // Serialize the model to a JSON string as approprietly escaped JSON string. 
-            sJSonRequest = this.CreateSendAndReceiveMsg(objClientMessage);
+            sJSonResponse = this.CreateSendAndReceiveMsg(objClientMessage);
 
             //Sends a request, then parse server message
-            errorVal = this.ParseServerMessage(sJSonRequest);
+            errorVal = this.ParseServerMessage(sJSonResponse);
 
             if (errorVal == GhsReturnValue.Ok)
             {
-                dynamic obj = JObject.Parse(sJSonRequest);
+                dynamic obj = JObject.Parse(sJSonResponse);
 
                 // The reply field is DebounceIn while the request ID is GetDebounceFilterTime; the
                 // field name must match the server reply exactly, since dynamic lookup is case

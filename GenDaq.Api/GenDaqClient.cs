@@ -19,7 +19,7 @@ namespace GenDaq.Api
         #region Instance variables
         private TcpClient m_TcpClientSocket = null;
         private string m_ipAddress;
-        private int m_iConnectionId;
+        private int m_iMessageId;
         private int m_nFieldBusFormulaCount = 0;
         private FieldBusConnection m_FieldBusConnection = null;
         private FieldBusCircularBuffer m_FieldBusBuffer = null;
@@ -117,9 +117,9 @@ namespace GenDaq.Api
             // throws instead of returning a GhsReturnValue.
             m_TcpClientSocket.Connect(ipAddress, PortNumber);
 
-            // Every request carries the next value of m_iConnectionId as its message id, so ids
+            // Every request carries the next value of m_iMessageId as its message id, so ids
             // rise by one per call on this connection.
-            var sendMessage = new ClientMessage("2.0", "Connect", ++m_iConnectionId)
+            var sendMessage = new ClientMessage("2.0", "Connect", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -148,12 +148,12 @@ namespace GenDaq.Api
 
         public GhsReturnValue Disconnect()
         {
-            var sendMessage = new ClientMessage("2.0", "Disconnect",  ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "Disconnect",  ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
 
             // The id sequence restarts at 1 on the next Connect.
-            m_iConnectionId = 0; // Reset the message ID, because some servers may have different logic
+            m_iMessageId = 0; // Reset the message ID, because some servers may have different logic
             // The socket is closed before the reply is parsed, so an error in the reply is still
             // returned but the connection is already gone.
             m_TcpClientSocket.Close();
@@ -162,7 +162,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue GetCurrentAccess(out GhsAccess access)
         {
-            var sendMessage = new ClientMessage("2.0", "GetCurrentAccess", ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "GetCurrentAccess", ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
 
@@ -183,7 +183,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue StartPreview()
         {
-            var sendMessage = new ClientMessage("2.0", "StartPreview", ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "StartPreview", ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
             return ParseServerMessage(recvMessageString);
@@ -191,7 +191,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue StopPreview()
         {
-            var sendMessage = new ClientMessage("2.0", "StopPreview", ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "StopPreview", ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
             return ParseServerMessage(recvMessageString);
@@ -205,7 +205,7 @@ namespace GenDaq.Api
         {
             // IgnoreSync 0 asks the server to check that modules are synchronized before recording
             // starts; StartPaused 0 starts recording at once.
-            var sendMessage = new ClientMessage("2.0", "StartRecording", ++m_iConnectionId)
+            var sendMessage = new ClientMessage("2.0", "StartRecording", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -225,7 +225,7 @@ namespace GenDaq.Api
         public GhsReturnValue StartRecordingWithoutSyncCheck()
         {
             // IgnoreSync 1 makes the server start even if modules are unsynchronized.
-            var sendMessage = new ClientMessage("2.0", "StartRecording", ++m_iConnectionId)
+            var sendMessage = new ClientMessage("2.0", "StartRecording", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -250,7 +250,7 @@ namespace GenDaq.Api
             int ignoreSyncVal = ignoreSync ? 1 : 0;
             // StartPaused 1 starts recording in the paused state; ResumeRecording is needed to
             // begin writing data.
-            var sendMessage = new ClientMessage("2.0", "StartRecording", ++m_iConnectionId)
+            var sendMessage = new ClientMessage("2.0", "StartRecording", ++m_iMessageId)
             {
                 MessageParams = new ClientMessageParams
                 {
@@ -265,7 +265,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue PauseRecording()
         {
-            var sendMessage = new ClientMessage("2.0", "PauseRecording", ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "PauseRecording", ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
             return ParseServerMessage(recvMessageString);
@@ -273,7 +273,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue ResumeRecording()
         {
-            var sendMessage = new ClientMessage("2.0", "ResumeRecording", ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "ResumeRecording", ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
             return ParseServerMessage(recvMessageString);
@@ -281,7 +281,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue StopRecording()
         {
-            var sendMessage = new ClientMessage("2.0", "StopRecording", ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "StopRecording", ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
             return ParseServerMessage(recvMessageString);
@@ -289,7 +289,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue Trigger()
         {
-            var sendMessage = new ClientMessage("2.0", "Trigger", ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "Trigger", ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
             return ParseServerMessage(recvMessageString);
@@ -297,7 +297,7 @@ namespace GenDaq.Api
 
         public GhsReturnValue GetAcquisitionState(out GhsAcquisitionState state)
         {
-            var sendMessage = new ClientMessage("2.0", "GetAcquisitionState", ++m_iConnectionId);
+            var sendMessage = new ClientMessage("2.0", "GetAcquisitionState", ++m_iMessageId);
 
             string recvMessageString = CreateSendAndReceiveMsg(sendMessage);
             GhsReturnValue result = ParseServerMessage(recvMessageString);

@@ -22,7 +22,7 @@ namespace GenDaq.Api
         GhsReturnValue Trigger();
         GhsReturnValue GetSampleRate(char slotId, out double sampleRate);
         GhsReturnValue SetSampleRate(char slotId, double sampleRate);
-        GhsReturnValue GetAcquisitionTime(out double oriAcquisitionTime);
+        GhsReturnValue GetAcquisitionTime(out double acquisitionTime);
 
         GhsReturnValue Identify(int identify);
         GhsReturnValue DeleteLastRecording();

@@ -14,7 +14,7 @@ namespace GenDaq.Api.FieldBus
 	{
         private readonly TcpClient m_TcpClientSocket;
 		private bool m_bDisposed;
-		private const int c_nReservedChannelBytes = 8;
+		private const int c_nTimestampBytes = 8;
 		private const int MAXMEMSIZE = 10000000;
 		
 		public FieldBusConnection(string ipAddress, int nPort, TimeSpan recvTimeout, TimeSpan sendTimeout)
@@ -34,7 +34,7 @@ namespace GenDaq.Api.FieldBus
 		{
 			// The message size is 8 header bytes plus 4 bytes per formula; for example, 3 formulas
 			// give 8 + 12 = 20 bytes.
-			var nMsgByteSize = c_nReservedChannelBytes + (nFormulaCount * 4);
+			var nMsgByteSize = c_nTimestampBytes + (nFormulaCount * 4);
 
 			var rgbBufferResponse = ReceiveNetworkStream(nMsgByteSize);
 
@@ -48,7 +48,7 @@ namespace GenDaq.Api.FieldBus
 
 			for (var i = 0; i < nFormulaCount; i++) 
 			{
-				rgFormulaValue[i] = BitConverter.ToSingle(rgbBufferResponse, 8 + (i * 4));
+				rgFormulaValue[i] = BitConverter.ToSingle(rgbBufferResponse, c_nTimestampBytes + (i * 4));
 			}
 
 			return new FieldBusData { timestamp = dblTimestamp, values = rgFormulaValue };
