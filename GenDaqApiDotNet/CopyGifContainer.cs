@@ -37,7 +37,7 @@ namespace GenDaqApiDotNet
             Overview,
             CopyBootToActive,
             CopyActiveToBoot,
-            SaveSettingsFromDisk,
+            SaveSettingsToDisk,
             LoadSettingsFromDisk,
         }
 
@@ -59,7 +59,7 @@ namespace GenDaqApiDotNet
                 case CopyGifMode.CopyActiveToBoot:
                     this.pictureBox1.Image = global::GenDaqApiDotNet.Properties.Resources.CopyActiveToBoot;
                     break;
-                case CopyGifMode.SaveSettingsFromDisk:
+                case CopyGifMode.SaveSettingsToDisk:
                     this.pictureBox1.Image = global::GenDaqApiDotNet.Properties.Resources.SaveSettingsToDisk;
                     break;
                 case CopyGifMode.LoadSettingsFromDisk:

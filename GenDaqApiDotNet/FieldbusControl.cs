@@ -36,7 +36,7 @@ private CheckBox logDataCheck;
 /// owner reads it through LogDataActive.
 /// </summary>
 private bool m_bLogDataActive;
-private Button filePath;
+private Button btnLogDataFile;
 /// <summary>
 /// An empty string means no log file has been chosen. UpdateUI compares against it to block Start
 /// while logging is ticked.
@@ -136,7 +136,7 @@ public FieldbusControl()
                     btnSingleSnapshot.Enabled = false;
                     cbxUpdateRate.Enabled = false;
                     logDataCheck.Enabled = false;
-                    filePath.Enabled = false;
+                    btnLogDataFile.Enabled = false;
                     break;
                 // A single snapshot leaves cbxUpdateRate's Enabled state as it was, unlike the
                 // Streaming case.
@@ -145,18 +145,18 @@ public FieldbusControl()
                     btnStopStreaming.Enabled = false;
                     btnSingleSnapshot.Enabled = false;
                     logDataCheck.Enabled = false;
-                    filePath.Enabled = false;
+                    btnLogDataFile.Enabled = false;
                     break;
                 default:
                     // Start is enabled when logging is off or a file path is set. For example,
                     // ticking the box with LogDataFile empty disables Start, and choosing a file
                     // enables it again.
-                    btnStartStreaming.Enabled = !logDataCheck.Checked || m_sLogDataFile != "" ? true : false;
+                    btnStartStreaming.Enabled = !logDataCheck.Checked || m_sLogDataFile != "";
                     btnStopStreaming.Enabled = false;
                     btnSingleSnapshot.Enabled = true;
                     cbxUpdateRate.Enabled = true;
                     logDataCheck.Enabled = true;
-                    filePath.Enabled = true;
+                    btnLogDataFile.Enabled = true;
                     break;
             }
         }
@@ -174,12 +174,12 @@ private void logDataCheck_CheckedChanged(object sender, EventArgs e)
 {
     // The file button is shown only while logging is ticked. Unticking hides it but keeps any path
     // already chosen.
-    filePath.Visible = logDataCheck.Checked;
+    btnLogDataFile.Visible = logDataCheck.Checked;
     LogDataActive = logDataCheck.Checked;
     UpdateUI();
 }
 
-private void filePath_Click(object sender, EventArgs e)
+private void btnLogDataFile_Click(object sender, EventArgs e)
 {
     using (SaveFileDialog fileDialog = new SaveFileDialog())
     {
@@ -206,7 +206,7 @@ private void InitializeComponent()
             this.label1 = new System.Windows.Forms.Label();
             this.btnHelpFieldbusControl = new System.Windows.Forms.Button();
             this.cbxUpdateRate = new System.Windows.Forms.ComboBox();
-            this.filePath = new System.Windows.Forms.Button();
+            this.btnLogDataFile = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -242,7 +242,7 @@ private void InitializeComponent()
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.filePath);
+            this.groupBox1.Controls.Add(this.btnLogDataFile);
             this.groupBox1.Controls.Add(this.logDataCheck);
             this.groupBox1.Controls.Add(this.label1);
             this.groupBox1.Controls.Add(this.btnHelpFieldbusControl);
@@ -305,16 +305,16 @@ private void InitializeComponent()
             this.cbxUpdateRate.Size = new System.Drawing.Size(112, 21);
             this.cbxUpdateRate.TabIndex = 7;
             // 
-            // filePath
+            // btnLogDataFile
             // 
-            this.filePath.Location = new System.Drawing.Point(6, 106);
-            this.filePath.Name = "filePath";
-            this.filePath.Size = new System.Drawing.Size(108, 30);
-            this.filePath.TabIndex = 10;
-            this.filePath.Text = "Create/Select File";
-            this.filePath.UseVisualStyleBackColor = true;
-            this.filePath.Visible = false;
-            this.filePath.Click += new System.EventHandler(this.filePath_Click);
+            this.btnLogDataFile.Location = new System.Drawing.Point(6, 106);
+            this.btnLogDataFile.Name = "btnLogDataFile";
+            this.btnLogDataFile.Size = new System.Drawing.Size(108, 30);
+            this.btnLogDataFile.TabIndex = 10;
+            this.btnLogDataFile.Text = "Create/Select File";
+            this.btnLogDataFile.UseVisualStyleBackColor = true;
+            this.btnLogDataFile.Visible = false;
+            this.btnLogDataFile.Click += new System.EventHandler(this.btnLogDataFile_Click);
             // 
             // FieldbusControl
             // 

@@ -149,7 +149,7 @@ namespace GenDaqApiDotNet
             // Sleep time in ms when no snapshot is ready, found by integer division and clamped to
             // at least 1. For example, 10 Hz gives 50 ms, 1 Hz gives 500 ms, and 1000 or 2000 Hz
             // give 0, which becomes 1.
-            int recCount = Math.Max(1, 500 / m_updaterate);
+            int sleepTime = Math.Max(1, 500 / m_updaterate);
 
             int nCount;
 
@@ -205,7 +205,7 @@ namespace GenDaqApiDotNet
                     }
                     else
                     {
-                        Thread.Sleep(recCount);
+                        Thread.Sleep(sleepTime);
                     }
 
                 }
@@ -336,10 +336,10 @@ namespace GenDaqApiDotNet
             
             try
             {
-                //init and start the server and fill methodCount/description for the callback function
+                //init and start the server and fill formulaCount/description for the callback function
                 ParentMainForm.GenDaqConnection.InitiateFieldBusDataTransfer(ref updateRate, out formulaCount);
 
-                //reinit listview when method count changed since last streaming session
+                //reinit listview when formula count changed since last streaming session
                 if (formulaCount != listView1.Items.Count - 1)
                 {
                     // Items are removed back to front so the remaining indexes stay valid. Only
@@ -407,13 +407,13 @@ namespace GenDaqApiDotNet
             try
             {
                 double dTimestamp;
-                int methodCount;
+                int formulaCount;
                 float[] values;
 
-                ParentMainForm.GenDaqConnection.RequestFieldBusSnapshot(out dTimestamp, out methodCount, out values);
+                ParentMainForm.GenDaqConnection.RequestFieldBusSnapshot(out dTimestamp, out formulaCount, out values);
 
-                //reinit listview when method count changed since last snapshot
-                if (methodCount != listView1.Items.Count - 1)
+                //reinit listview when formula count changed since last snapshot
+                if (formulaCount != listView1.Items.Count - 1)
                 {
                     for (int i = listView1.Items.Count - 1; i >= 0; i--)
                     {
@@ -424,7 +424,7 @@ namespace GenDaqApiDotNet
                 }
 
                 listView1.Items[0].SubItems[2].Text = dTimestamp.ToString("0.000");
-                for (int i = 0; i < methodCount; i++)
+                for (int i = 0; i < formulaCount; i++)
                 {
                     listView1.Items[1 + i].SubItems[2].Text = values[i].ToString("0.000000");
                 }

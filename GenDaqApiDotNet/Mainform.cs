@@ -428,7 +428,7 @@ namespace GenDaqApiDotNet
 
         private void btnSaveSettingsToDisk_Click(object sender, EventArgs e)
         {
-            copyGifContainer1.Mode = CopyGifContainer.CopyGifMode.SaveSettingsFromDisk;
+            copyGifContainer1.Mode = CopyGifContainer.CopyGifMode.SaveSettingsToDisk;
             RunSettingsFileCommand("Save settings to disk", new SaveFileDialog(), GenDaqApiHelper.SaveCurrentSettingsToFile,
                 "the settings could not be read or written to '{0}'");
         }

@@ -71,17 +71,16 @@ namespace GenDaqApiDotNet
                     try
                     {
 
-                        byte[] packet2 = cBroadcastReceiverSocket.Receive(ref cIncomingEndpoint);
+                        byte[] packet = cBroadcastReceiverSocket.Receive(ref cIncomingEndpoint);
                         string sIPAddress = cIncomingEndpoint.Address.ToString();
-                        string @string = Encoding.ASCII.GetString(packet2, 0, "PLAZADGRAM".Length);
-                        if (!(@string != "PLAZADGRAM"))
+                        string tag = Encoding.ASCII.GetString(packet, 0, "PLAZADGRAM".Length);
+                        if (tag == "PLAZADGRAM")
                         {
-                            if (packet2[16] == RPL_PLAZA_MAINFRAME_AVAILABLE16)
+                            if (packet[16] == RPL_PLAZA_MAINFRAME_AVAILABLE16)
                             {
-                                if (packet2[17] == RPL_PLAZA_MAINFRAME_AVAILABLE17)
+                                if (packet[17] == RPL_PLAZA_MAINFRAME_AVAILABLE17)
                                 {
-                                    string name = ConvertUTF16(packet2, 142);
-                                    string s = Encoding.ASCII.GetString(packet2);
+                                    string name = ConvertUTF16(packet, 142);
                                     // When no entry matches, Find returns a default Mainframe
                                     // whose IP_Address is null, which marks a first reply from
                                     // this address.
@@ -94,11 +93,11 @@ namespace GenDaqApiDotNet
                             }
                         }
                     }
-                    catch (Exception recieveException)
+                    catch (Exception receiveException)
                     {
                         // Any error other than a timeout is ignored, and the loop tries the next
                         // receive.
-                        SocketException ex = recieveException as SocketException;
+                        SocketException ex = receiveException as SocketException;
                         if (ex != null && ex.SocketErrorCode == SocketError.TimedOut)
                         {
                             break; // timed out

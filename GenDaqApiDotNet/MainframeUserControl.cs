@@ -256,8 +256,8 @@ namespace GenDaqApiDotNet
 
             // The check boxes keep their previous state when a read fails, so these strings
             // reflect the last known or user-set values, not necessarily what the device holds.
-            string sOn = chkTimeOutTriggerStatus.Checked ? "On" : "Off";
-            string sonOff = chkUseTriggerArm.Checked ? "On" : "Off";
+            string sTimeoutTriggerOnOff = chkTimeOutTriggerStatus.Checked ? "On" : "Off";
+            string sTriggerArmOnOff = chkUseTriggerArm.Checked ? "On" : "Off";
 
             // The summary is built from the controls, not from the raw reads. Fields cleared by a
             // failed read show as empty here.
@@ -266,11 +266,11 @@ namespace GenDaqApiDotNet
                 MessageBox.Show(
                 "Total Disk Space: " + txtDiskSpaceTotal.Text +
                 "\nAvailable Disk Space: " + txtDiskSpaceAvailable.Text +
-                "\nTimeOut Trigger Status: " + sOn +
+                "\nTimeOut Trigger Status: " + sTimeoutTriggerOnOff +
                 "\nSync Status: " + txtSyncStatus.Text +
                 "\nSlot Count: " + txtSlotCount.Text +
                 "\nUser Mode: " + cbxUserMode.SelectedItem.ToString() +
-                "\nTrigger Arm: " + sonOff +
+                "\nTrigger Arm: " + sTriggerArmOnOff +
                 "\nTimeOut Trigger Time: " + txtTimeoutTriggerTime.Text +
                 "\nMainframe Type: " + txtMainframeType.Text +
                 "\nMainframe Name: " + txtMainframeName.Text +
@@ -279,7 +279,7 @@ namespace GenDaqApiDotNet
                 );
             }
 
-        }/// CLASS 'MainframeUserControl' Method 'GetMainframeSettings'
+        }
 
 
         private void btnSetMainframeSettings_Click( object sender, EventArgs e )

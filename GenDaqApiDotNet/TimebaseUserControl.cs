@@ -221,8 +221,8 @@ namespace GenDaqApiDotNet
 			{
 				try
 				{
-					GhsContinuousRecordingMode mode2 = (GhsContinuousRecordingMode)cbxContinuousMode.SelectedItem;
-					ParentMainForm.GenDaqConnection.SetContinuousRecordingMode(recorderSlot, mode2);
+					GhsContinuousRecordingMode continuousMode = (GhsContinuousRecordingMode)cbxContinuousMode.SelectedItem;
+					ParentMainForm.GenDaqConnection.SetContinuousRecordingMode(recorderSlot, continuousMode);
 				}
 				catch (Exception ex)
 				{
@@ -327,7 +327,6 @@ namespace GenDaqApiDotNet
 
 			ParentMainForm.commandStatus = CommandStatus.Processing;
 
-			int recorderSlotIndex = this.cbxRecorderSlot.SelectedIndex;
 			string recorderSlotItem = cbxRecorderSlot.GetItemText(cbxRecorderSlot.SelectedItem);
 			char recorderSlot = 'A';
 			// The slot is taken from the item text here, as when setting. If the text does not
@@ -427,9 +426,9 @@ namespace GenDaqApiDotNet
 
 				try
 				{
-					GhsContinuousRecordingMode mode2;
-					ParentMainForm.GenDaqConnection.GetContinuousRecordingMode(recorderSlot, out mode2);
-					cbxContinuousMode.SelectedItem= mode2;
+					GhsContinuousRecordingMode continuousMode;
+					ParentMainForm.GenDaqConnection.GetContinuousRecordingMode(recorderSlot, out continuousMode);
+					cbxContinuousMode.SelectedItem= continuousMode;
 				}
 				catch (Exception ex)
 				{

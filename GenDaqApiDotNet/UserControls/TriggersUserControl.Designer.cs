@@ -24,7 +24,7 @@ namespace GenDaqApiDotNet.UserControls
             this.btnSetTriggerConfiguration = new System.Windows.Forms.Button();
             this.btnGetTriggerConfiguration = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.btnHelpIdentify = new System.Windows.Forms.Button();
+            this.btnHelpTriggers = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.nupNumOfMainframeSweeps = new System.Windows.Forms.NumericUpDown();
             this.label6 = new System.Windows.Forms.Label();
@@ -86,7 +86,7 @@ namespace GenDaqApiDotNet.UserControls
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.btnHelpIdentify);
+            this.groupBox1.Controls.Add(this.btnHelpTriggers);
             this.groupBox1.Controls.Add(this.groupBox3);
             this.groupBox1.Controls.Add(this.groupBox2);
             this.groupBox1.Controls.Add(this.label9);
@@ -101,15 +101,15 @@ namespace GenDaqApiDotNet.UserControls
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Trigger Settings";
             // 
-            // btnHelpIdentify
+            // btnHelpTriggers
             // 
-            this.btnHelpIdentify.Image = global::GenDaqApiDotNet.Properties.Resources.Question16x16;
-            this.btnHelpIdentify.Location = new System.Drawing.Point(641, 10);
-            this.btnHelpIdentify.Name = "btnHelpIdentify";
-            this.btnHelpIdentify.Size = new System.Drawing.Size(22, 23);
-            this.btnHelpIdentify.TabIndex = 22;
-            this.btnHelpIdentify.UseVisualStyleBackColor = true;
-            this.btnHelpIdentify.Click += new System.EventHandler(this.btnHelpIdentify_Click);
+            this.btnHelpTriggers.Image = global::GenDaqApiDotNet.Properties.Resources.Question16x16;
+            this.btnHelpTriggers.Location = new System.Drawing.Point(641, 10);
+            this.btnHelpTriggers.Name = "btnHelpTriggers";
+            this.btnHelpTriggers.Size = new System.Drawing.Size(22, 23);
+            this.btnHelpTriggers.TabIndex = 22;
+            this.btnHelpTriggers.UseVisualStyleBackColor = true;
+            this.btnHelpTriggers.Click += new System.EventHandler(this.btnHelpTriggers_Click);
             // 
             // groupBox3
             // 
@@ -384,7 +384,7 @@ namespace GenDaqApiDotNet.UserControls
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.CheckBox chkUseTriggerArm;
-        private System.Windows.Forms.Button btnHelpIdentify;
+        private System.Windows.Forms.Button btnHelpTriggers;
         private System.Windows.Forms.CheckBox chkExternalTriggerInputEnable;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.NumericUpDown nupNumOfMainframeSweeps;

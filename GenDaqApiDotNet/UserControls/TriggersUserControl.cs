@@ -254,7 +254,7 @@ namespace GenDaqApiDotNet.UserControls
                     // The edge combo lists only Rising Edge and Falling Edge, so the mode's
                     // numeric value is shifted down by one: a value of 1 selects index 0 and a
                     // value of 2 selects index 1.
-                    cbxExternalTriggerInput.SelectedIndex = (short)(ushort)extTrigMode - 1;
+                    cbxExternalTriggerInput.SelectedIndex = (int)extTrigMode - 1;
                 }
                 else if (extTrigMode == GhsExternalTriggerInMode.Disabled)
                 {
@@ -265,7 +265,7 @@ namespace GenDaqApiDotNet.UserControls
                 else if (extTrigMode != GhsExternalTriggerInMode.Disabled)
                 {
                     chkExternalTriggerInputEnable.Checked = true;
-                    cbxExternalTriggerInput.SelectedIndex = (short)(ushort)extTrigMode - 1;
+                    cbxExternalTriggerInput.SelectedIndex = (int)extTrigMode - 1;
                 }
             }
             catch (Exception ex)
@@ -287,7 +287,7 @@ namespace GenDaqApiDotNet.UserControls
                     ParentMainForm.GenDaqConnection.GetExternalTriggerPulseWidth(out minPulseWidth);
                     // The pulse width value is used directly as an index into the five entries
                     // from 0.5µs to 10µs, so a value of 0 selects 0.5µs.
-                    cbxMinimumPulseWidth.SelectedIndex = (short)(ushort)minPulseWidth;
+                    cbxMinimumPulseWidth.SelectedIndex = (int)minPulseWidth;
                 }
             }
             catch (Exception ex)
@@ -308,7 +308,7 @@ namespace GenDaqApiDotNet.UserControls
             }
         }
 
-        private void btnHelpIdentify_Click(object sender, EventArgs e)
+        private void btnHelpTriggers_Click(object sender, EventArgs e)
         {
             ParentMainForm.ShowRtfHelpDialog(Properties.Resources.GenDAQTriggers);
         }

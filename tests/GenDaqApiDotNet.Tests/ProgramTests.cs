@@ -294,7 +294,7 @@ namespace GenDaqApiDotNet.Tests
             var tab = Tab<FieldbusUserControl>("fieldbusUserControl1", 2);
             panel = Field<FieldbusControl>(tab, "fieldbusControl1");
             Field<CheckBox>(panel, "logDataCheck").Checked = true;
-            Click(panel, "filePath");
+            Click(panel, "btnLogDataFile");
             return tab;
         }
 
@@ -320,7 +320,7 @@ namespace GenDaqApiDotNet.Tests
             var panel = Field<FieldbusControl>(tab, "fieldbusControl1");
             Field<CheckBox>(panel, "logDataCheck").Checked = true;
             Assert.False(Field<Button>(panel, "btnStartStreaming").Enabled);
-            Click(panel, "filePath");
+            Click(panel, "btnLogDataFile");
             Assert.Equal(m_File, panel.LogDataFile);
             Field<ComboBox>(panel, "cbxUpdateRate").SelectedItem = "100";
 
@@ -432,7 +432,7 @@ namespace GenDaqApiDotNet.Tests
             Assert.Equal((CopyGifContainer.CopyGifMode.CopyBootToActive, 2000L), (picture.Mode, sweepLength()));
 
             Click(m_Form, "btnSaveSettingsToDisk");
-            Assert.Equal(CopyGifContainer.CopyGifMode.SaveSettingsFromDisk, picture.Mode);
+            Assert.Equal(CopyGifContainer.CopyGifMode.SaveSettingsToDisk, picture.Mode);
             Assert.True(File.Exists(m_File));
             Connection.SetSweepLength('A', 4000);
             Click(m_Form, "btnLoadSettingsFromDisk");
@@ -468,7 +468,7 @@ namespace GenDaqApiDotNet.Tests
             help(2, Field<object>(Field<object>(m_Form, "fieldbusUserControl1"), "fieldbusControl1"), "btnHelpFieldbusControl", "GenDAQFieldBus");
             help(3, Field<object>(m_Form, "canAcqUserControl1"), "btnHelpCANAcqCtrl", "GenDAQCANAcqCtrl");
             help(4, Field<object>(m_Form, "scalarValuesUserControl1"), "btnHelpScalarFormulas", "GenDAQScalarFunctions");
-            help(5, Field<object>(m_Form, "triggersUserControl1"), "btnHelpIdentify", "GenDAQTriggers");
+            help(5, Field<object>(m_Form, "triggersUserControl1"), "btnHelpTriggers", "GenDAQTriggers");
             Assert.Equal(expected, m_Dialogs);
             Assert.Equal(8, expected.Distinct().Count());
         }
